@@ -1,4 +1,3 @@
-using MvvmCross.Core.ViewModels;
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.ViewModels.Priv;
 using ObvoTix.Core.ViewModels.Pub;

@@ -17,7 +17,7 @@ namespace ObvoTix.Core.Services.HttpService
     /// </summary>
     public class HttpService : IHttpService
     {
-        public const string BaseUrl = "https://app.residences.example/api";
+        public static string BaseUrl { get; set; } = "https://app.residences.example/api";
 
         private HttpClient _client;
         private HttpResponseMessage _response;

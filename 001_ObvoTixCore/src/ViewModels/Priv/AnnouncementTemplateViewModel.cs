@@ -4,7 +4,6 @@ using ObvoTix.Core.DTO;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Localization;
-using ObvoTix.Core.Messages;
 
 using MvvmCross.ViewModels;
 

@@ -8,7 +8,6 @@ using MvvmCross.Commands;
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Exceptions;
-using ObvoTix.Core.Messages;
 using ObvoTix.Core.Services.BlogsService;
 using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Helpers;

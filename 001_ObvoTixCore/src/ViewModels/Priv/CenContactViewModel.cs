@@ -7,7 +7,6 @@ using MvvmCross.Commands;
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Exceptions;
-using ObvoTix.Core.Messages;
 using ObvoTix.Core.Services.CentersService;
 using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Helpers;

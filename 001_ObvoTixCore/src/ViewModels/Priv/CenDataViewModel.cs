@@ -9,7 +9,6 @@ using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Services.CentersService;
 using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Localization;
-using ObvoTix.Core.Messages;
 using ObvoTix.Core.Exceptions;
 
 using MvvmCross.ViewModels;

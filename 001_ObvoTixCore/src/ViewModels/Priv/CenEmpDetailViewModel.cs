@@ -9,7 +9,6 @@ using ObvoTix.Core.Services.LoginService;
 using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Helpers;
 
-using ObvoTix.Core.Messages;
 using System.Linq.Expressions;
 
 namespace ObvoTix.Core.ViewModels.Priv

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MvvmCross.Commands;
-using Plugin.Settings;
-using Plugin.Settings.Abstractions;
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Globals;

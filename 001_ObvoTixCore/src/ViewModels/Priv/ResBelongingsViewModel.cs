@@ -1,11 +1,9 @@
-using ObvoTix.Core.Config;
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Services.BelongingsService;
 using ObvoTix.Core.Services.DialogsService;
-using ObvoTix.Core.Services.GEDService;
 using MvvmCross.Commands;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.Globals;
-using ObvoTix.Core.Services.GEDService;
 
 namespace ObvoTix.Core.ViewModels.Priv
 {

@@ -6,7 +6,6 @@ using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Helpers;
 using System.Linq.Expressions;
-using MvvmCross.Base;
 
 namespace ObvoTix.Core.ViewModels.Priv
 {

@@ -3,7 +3,6 @@ using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Services.EmployeesService;
-using ObvoTix.Core.Services.ResidentsService;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using MvvmCross.Commands;

@@ -3,7 +3,6 @@ using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Services.TADDevicesService;
-using ObvoTix.Core.Services.ResidentsService;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Services.NotificationsService;
-using ObvoTix.Core.Services.ResidentsService;
 
 namespace ObvoTix.Core.ViewModels.Priv
 { 

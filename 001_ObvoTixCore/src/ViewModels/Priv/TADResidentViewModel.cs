@@ -1,5 +1,4 @@
 using MvvmCross.Commands;
-using ObvoTix.Core.Common;
 using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Helpers;

@@ -2,7 +2,6 @@ using ObvoTix.Core.DTO;
 using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Services.DialogsService;
-using ObvoTix.Core.Services.ResidentsService;
 using ObvoTix.Core.Services.TADSituationsService;
 using System;
 using System.Collections.Generic;

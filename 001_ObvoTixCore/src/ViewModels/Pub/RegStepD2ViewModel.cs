@@ -5,15 +5,12 @@ using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 
-using ObvoTix.Core.ViewModels.Login;
-using ObvoTix.Core.Services.RESService;
 using ObvoTix.Core.Services.LoginService;
 using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Localization;
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.Services.DialogsService;
-using ObvoTix.Core.Messages;
 using ObvoTix.Core.ViewModels.Priv;
 
 namespace ObvoTix.Core.ViewModels.Pub

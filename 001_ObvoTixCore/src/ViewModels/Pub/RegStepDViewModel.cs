@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 
-using ObvoTix.Core.ViewModels.Login;
-using ObvoTix.Core.Services.RESService;
 using ObvoTix.Core.Services.LoginService;
 using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Helpers;

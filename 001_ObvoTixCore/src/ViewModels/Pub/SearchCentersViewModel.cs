@@ -10,7 +10,6 @@ using ObvoTix.Core.Services.CentersService;
 using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Localization;
 
-using ObvoTix.Core.Messages;
 using ObvoTix.Core.Services;
 
 using System.Linq.Expressions;

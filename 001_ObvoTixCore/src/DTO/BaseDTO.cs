@@ -1,0 +1,9 @@
+namespace ObvoTix.Core.DTO
+{
+    /// <summary>
+    /// Base de los DTO que llegan del BACKEND.
+    /// </summary>
+    public class BaseDTO
+    {
+    }
+}

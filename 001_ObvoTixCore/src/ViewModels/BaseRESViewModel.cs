@@ -1,0 +1,107 @@
+using System.ComponentModel;
+using System.Linq;
+using MvvmCross;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+using ObvoTix.Core.DTO;
+using ObvoTix.Core.Globals;
+using ObvoTix.Core.Localization;
+using ObvoTix.Core.Services.DialogsService;
+using ObvoTix.Core.Services.UserDataService;
+using ObvoTix.Core.ViewModels.Priv;
+using ObvoTix.Core.ViewModels.Pub;
+
+namespace ObvoTix.Core.ViewModels
+{
+    /// <summary>
+    /// Base of the public screens and of the family (RES) user's screens. The indexer gives the
+    /// LocResources text of a key, for the labels of the views.
+    /// </summary>
+    public abstract class BaseRESViewModel : MvxViewModel
+    {
+        protected IMvxNavigationService NavigationService => Mvx.IoCProvider.Resolve<IMvxNavigationService>();
+
+        public string this[string key] => LocResources.ResourceManager.GetString(key, LocResources.Culture);
+
+        public Resident ActiveResident => AppSession.ActiveResident;
+
+        public Center ActiveCenter => AppSession.ActiveCenter;
+
+        /// <summary>
+        /// While subscribed, the session's changes (a new ActiveResident) reach OnPropertyChanged.
+        /// </summary>
+        public void Subscribe()
+        {
+            AppSession.PropertyChanged -= OnPropertyChanged;
+            AppSession.PropertyChanged += OnPropertyChanged;
+        }
+
+        public void Unsubscribe()
+        {
+            AppSession.PropertyChanged -= OnPropertyChanged;
+        }
+
+        protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            RaisePropertyChanged(e.PropertyName);
+        }
+
+        public void NavigateToHome()
+        {
+            NavigationService.Navigate<HomeViewModel>();
+        }
+
+        public void GoToFamily()
+        {
+            NavigationService.Navigate<SelectResidentViewModel>();
+        }
+
+        public void CheckAnnouncements(IDialogsService dialogsService, IUserDataService userDataService)
+        {
+            var user = AppSession.LoggedUser;
+            if (user != null)
+            {
+                user.ShowWelcome = ShowAnnouncements(dialogsService, userDataService, user.ShowWelcome, user.Announcement, user.IDAPP);
+            }
+        }
+
+        /// <summary>
+        /// A pending welcome (1) is shown once and stored as shown (2); otherwise a pending
+        /// announcement is shown and marked read. Returns the new welcome state.
+        /// </summary>
+        internal static int ShowAnnouncements(IDialogsService dialogsService, IUserDataService userDataService, int showWelcome, Announcement announcement, int idAppUser)
+        {
+            if (showWelcome == SFUserAccount.WELCOME_YES)
+            {
+                Helpers.MasterDataHelper.LoadMasterData();
+
+                var viewModel = new UserMessageViewModel();
+                viewModel.Title = LocResources.LBL_WELCOME;
+                var welcomeMsg = AppSession.Variables?.FirstOrDefault(v => v.Code == "MSG_WELCOME");
+                if (welcomeMsg != null)
+                {
+                    viewModel.Message = welcomeMsg.ValueString.Replace("\\n", System.Environment.NewLine);
+                }
+                dialogsService.ShowUserMessage(viewModel);
+
+                userDataService.SetWelcomeShown();
+                return SFUserAccount.WELCOME_DONE;
+            }
+
+            if (announcement != null)
+            {
+                switch (announcement.AnnouncementType)
+                {
+                    case "P":
+                        dialogsService.ShowAnnouncementTemplate(new AnnouncementTemplateViewModel { Announcement = announcement });
+                        break;
+                    case "H":
+                        dialogsService.ShowAnnouncementHTML(new AnnouncementHTMLViewModel { Announcement = announcement });
+                        break;
+                }
+                userDataService.SetAnnouncementRead(announcement.ID, idAppUser);
+            }
+            return showWelcome;
+        }
+    }
+}

@@ -5,7 +5,7 @@ using ObvoTix.Core.Globals;
 namespace ObvoTix.Core.ViewModels.Priv
 {
     /// <summary>
-    /// Page of the active resident: the resident's data menu, the centre, and the side menu.
+    /// Page of the active resident: the resident's data menu and the centre.
     /// </summary>
     public class ResidentViewModel : BaseRESViewModel
     {
@@ -24,11 +24,6 @@ namespace ObvoTix.Core.ViewModels.Priv
             // The centre screens find the centre through the resident's two centre IDs.
             AppSession.ActiveCenter = new Center { IDWP = ActiveResident.WPCenterID, IDNAV = ActiveResident.NAVCenterID };
             NavigationService.Navigate<CenterViewModel>();
-        }
-
-        public IMvxCommand ShowMenuCommand
-        {
-            get { return new MvxCommand(() => NavigationService.Navigate<MenuViewModel>()); }
         }
     }
 }

@@ -12,8 +12,8 @@ namespace ObvoTix.Core.ViewModels.Pub
 {
     /// <summary>
     /// Home screen: sign-in, and the ways to the public screens. A good sign-in goes to the first
-    /// screen of the account's kind: resident selection (RES), the attended person (SAD) or the
-    /// TAD resident selection.
+    /// screen of the account's kind: the main screen (RES), the attended person (SAD) or the TAD
+    /// resident selection.
     /// </summary>
     public class HomeViewModel : BaseRESViewModel
     {
@@ -79,7 +79,7 @@ namespace ObvoTix.Core.ViewModels.Pub
             if (AppSession.LoggedUser != null)
             {
                 _analyticsService.Track_App_Event("Login", "RES");
-                await NavigationService.Navigate<SelectResidentViewModel>();
+                await NavigationService.Navigate<MainViewModel>();
             }
             else if (AppSession.LoggedSADUser != null)
             {

@@ -5,7 +5,6 @@ using ObvoTix.Core.ViewModels;
 using ObvoTix.Core.Localization;
 using Android.Widget;
 using Android.Views;
-using ObvoTix.Core.Entities;
 using Mvx = MvvmCross.Mvx;
 using Android.Content;
 using ObvoTix.Core.Helpers;

@@ -7,6 +7,7 @@ using MvvmCross.Droid.Support.V4;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Logging;
 using MvvmCross;
+using MvvmCross.ViewModels;
 
 namespace ObvoTix.Droid.Dialogs
 {
@@ -18,6 +19,16 @@ namespace ObvoTix.Droid.Dialogs
         public BaseDialog()
         {
 
+        }
+
+        /// <summary>
+        /// Re-exposes ViewModel as IMvxViewModel with a setter, so subclasses can cast it to their own
+        /// type.
+        /// </summary>
+        public new IMvxViewModel ViewModel
+        {
+            get { return base.ViewModel; }
+            set { base.ViewModel = value; }
         }
 
         public override void OnResume()

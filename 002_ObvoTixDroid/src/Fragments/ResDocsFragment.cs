@@ -14,7 +14,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.Views;
 using ObvoTix.Core.DTO;
-using ObvoTix.Core.DTO.Social;
 using ObvoTix.Core.Localization;
 using ObvoTix.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;

@@ -88,7 +88,7 @@ namespace ObvoTix.Droid.Activities.Priv
 
                 // Both panels' visibility is set on every bind because rows are recycled.
                 // Otherwise a reused view would keep the previous item's panel.
-                if(calendarEvent.ListItemType == CalendarEvent.ItemTypes.DW)
+                if(calendarEvent.ListItemType == CalendarEvent.ItemTypes.TYPE_HEADER)
                 {
                   diaSemana.Visibility = ViewStates.Visible;
                   evento.Visibility = ViewStates.Gone;

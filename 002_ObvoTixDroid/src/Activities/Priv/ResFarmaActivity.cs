@@ -73,10 +73,10 @@ namespace ObvoTix.Droid.Activities.Priv
 
                 switch (item.MedType)
                 {
-                    case  PlanFarma.MedTypes.Pill:
+                    case  PlanFarma.MedTypes.PILL:
                         imgMedType.SetImageResource(Resource.Drawable.ic_pill);
                         break;
-                    case PlanFarma.MedTypes.Needle:
+                    case PlanFarma.MedTypes.SHOT:
                         imgMedType.SetImageResource(Resource.Drawable.ic_needle);
                         break;
                     default:

@@ -23,14 +23,14 @@ namespace ObvoTix.Droid.Activities.Priv
 
             /* Farmacia mejorado */
             ImageView icato = FindViewById<ImageView>(Resource.Id.imgEvnIcon);
-            // Only MEDT_PILL and MEDT_CAPFRASCO have their own icons. Every other MedType,
+            // Only PILL and BOTTLE have their own icons. Every other MedType,
             // including any added later, shows the injection icon.
             switch (ViewModel.PlanFarma.MedType)
             {
-                case Core.DTO.PlanFarma.MedTypes.MEDT_PILL:
+                case Core.DTO.PlanFarma.MedTypes.PILL:
                     icato.SetImageResource(Resource.Drawable.ic_medication_pill);
                     break;
-                case Core.DTO.PlanFarma.MedTypes.MEDT_CAPFRASCO:
+                case Core.DTO.PlanFarma.MedTypes.BOTTLE:
                     icato.SetImageResource(Resource.Drawable.ic_medication_drink);
                     break;
                 default: 

@@ -88,7 +88,7 @@ namespace ObvoTix.Droid.Activities.Priv
                 var pnlHeader = view.FindViewById<LinearLayout>(Resource.Id.pnlHeader);
 				var pnlEvent = view.FindViewById<LinearLayout>(Resource.Id.pnlItem);
 
-				if (rs.ListItemType == SADRealSchedule.ItemTypes.Header)
+				if (rs.ListItemType == SADRealSchedule.ItemTypes.TYPE_HEADER)
 				{
 					pnlHeader.Visibility = ViewStates.Visible;
 					pnlEvent.Visibility = ViewStates.Gone;					

@@ -6,7 +6,6 @@ using MvvmCross.Droid.Support.V7.AppCompat;
 using Android.App;
 using Android.Content.PM;
 using ObvoTix.Core.Globals;
-using ObvoTix.Core.ViewModels.Generic;
 using ObvoTix.Core.ViewModels.Priv;
 using ObvoTix.Core.ViewModels.Pub;
 using ObvoTix.Core.DTO;

@@ -20,7 +20,6 @@ using MvvmCross.Droid.Support.V7.AppCompat;
 using ObvoTix.Core.Globals;
 using ObvoTix.Droid.Helpers;
 using ObvoTix.Core.DTO;
-using ObvoTix.Core.ViewModels.Generic;
 using ObvoTix.Core.ViewModels.Pub;
 using ObvoTix.Core.ViewModels.Priv;
 using Java.Lang;

@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ObvoTix.Core.Globals;
-using ObvoTix.Core.Interfaces.Services;
 using ObvoTix.Core.ViewModels.Priv;
 using ObvoTix.Droid.Helpers;
 using static Android.Views.ViewTreeObserver;

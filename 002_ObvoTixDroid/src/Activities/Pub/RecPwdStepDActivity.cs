@@ -6,7 +6,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ObvoTix.Core.Globals;
-using ObvoTix.Core.Interfaces.Services;
 using ObvoTix.Core.ViewModels.Priv;
 using ObvoTix.Core.ViewModels.Pub;
 using ObvoTix.Droid.Helpers;

@@ -11,7 +11,6 @@ using Android.Views;
 using Android.Widget;
 using MvvmCross.Droid.Support.V7.AppCompat;
 using ObvoTix.Core.Globals;
-using ObvoTix.Core.ViewModels.Generic;
 using ObvoTix.Core.ViewModels.Priv;
 using ObvoTix.Core.ViewModels.Pub;
 using ObvoTix.Droid.Helpers;

@@ -2,8 +2,8 @@ using Android.App;
 using Android.Content.PM;
 using Android.OS;
 
-using MvvmCross.Droid.Views;
-using MvvmCross.Platform;
+using MvvmCross.Platforms.Android.Views;
+using MvvmCross;
 
 using ObvoTix.Core;
 using ObvoTix.Core.Localization;

@@ -1,4 +1,5 @@
 using MvvmCross;
+using MvvmCross.IoC;
 using MvvmCross.ViewModels;
 using ObvoTix.Core.Services.ASRRegistryService;
 using ObvoTix.Core.Services.BelongingsService;

@@ -6,11 +6,16 @@ using System.Linq;
 
 namespace MvvmCross
 {
+    using MvvmCross.IoC;
+
     public static class Mvx
     {
         public static IMvxIoCProvider IoCProvider { get; } = new MvxIoCProvider();
     }
+}
 
+namespace MvvmCross.IoC
+{
     public interface IMvxIoCProvider
     {
         void RegisterSingleton<TInterface>(TInterface instance) where TInterface : class;

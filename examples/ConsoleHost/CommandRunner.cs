@@ -110,7 +110,8 @@ namespace ObvoTix.ConsoleHost
                 case "location":
                     var parts = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                     AppSession.CurrentLocation = new LatLng((double)ConvertValue(parts[0], typeof(double)), (double)ConvertValue(parts[1], typeof(double)));
-                    return null;
+                    // As the Android search screen does, a new location runs its search again.
+                    return (viewModel as ObvoTix.Core.ViewModels.Pub.SearchCentersViewModel)?.ReloadData();
                 default:
                     Console.WriteLine("Commands: set <Property> <value>, do <Command> [value], call <Method> [values...], open <ViewModel>, location <lat> <lng>, back, show, quit");
                     return null;

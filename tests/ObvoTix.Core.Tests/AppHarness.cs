@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using MvvmCross;
 using MvvmCross.ViewModels;
@@ -22,6 +24,7 @@ namespace ObvoTix.Core.Tests
     public sealed class ApiServerFixture : IDisposable
     {
         private readonly Process _server;
+        private readonly Dictionary<string, string> _codes = new Dictionary<string, string>();
 
         public string Url { get; }
 
@@ -39,7 +42,18 @@ namespace ObvoTix.Core.Tests
                 root = root.Parent;
             var dll = Path.Combine(root.FullName, "stubs", "ApiServer", "bin", configuration, "net10.0", "ApiServer.dll");
             _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Url}") { RedirectStandardOutput = true, UseShellExecute = false });
-            _server.OutputDataReceived += (s, e) => { };
+            _server.OutputDataReceived += (s, e) =>
+            {
+                // "[SMS] <phone> (<user>): Su código de confirmación es <code>"
+                var sms = Regex.Match(e.Data ?? "", @"\((\S+)\): .+ (\d{6})$");
+                if (!sms.Success)
+                    return;
+                lock (_codes)
+                {
+                    _codes[sms.Groups[1].Value] = sms.Groups[2].Value;
+                    Monitor.PulseAll(_codes);
+                }
+            };
             _server.BeginOutputReadLine();
 
             using (var client = new HttpClient())
@@ -56,6 +70,22 @@ namespace ObvoTix.Core.Tests
                         Thread.Sleep(200);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Takes the confirmation code the server last sent by SMS to the user; its console line may
+        /// come a moment after the answer.
+        /// </summary>
+        public string TakeCode(string user)
+        {
+            lock (_codes)
+            {
+                while (!_codes.ContainsKey(user))
+                    Assert.True(Monitor.Wait(_codes, 5000), "No confirmation code was sent to " + user);
+                var code = _codes[user];
+                _codes.Remove(user);
+                return code;
             }
         }
 

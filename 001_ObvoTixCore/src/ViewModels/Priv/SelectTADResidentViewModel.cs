@@ -104,6 +104,8 @@ namespace ObvoTix.Core.ViewModels.Priv
         public void ShowCenterData(Center center)
         {
             AppSession.ActiveCenter = center;
+            // The centre pages read the active resident's centre and town.
+            AppSession.SelectTADResident(Residents.First(r => r.CenterID == center.ID).IdTele24);
             NavigationService.Navigate<TADCenterViewModel>();
         }
 

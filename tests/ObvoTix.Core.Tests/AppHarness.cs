@@ -106,15 +106,44 @@ namespace ObvoTix.Core.Tests
     /// the dialogs print is kept in Output.
     /// </summary>
     [Collection("App")]
-    public abstract class AppTest
+    public abstract class AppTest : IDisposable
     {
         private readonly StringWriter _output = new StringWriter();
         private readonly CommandRunner _host;
+        private readonly SynchronizationContext _hostContext;
+        private readonly SynchronizationContext _testContext = SynchronizationContext.Current;
 
+        /// <summary>
+        /// The host's main-thread context is current only while a command runs, so the test
+        /// runner's own work never waits in its queue.
+        /// </summary>
         protected AppTest(ApiServerFixture server)
         {
             Console.SetOut(_output);
             _host = Program.Start(server.Url);
+            _hostContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(_testContext);
+        }
+
+        /// <summary>
+        /// Back to Home, which closes the screens, so none of them follows a later test's session.
+        /// </summary>
+        public void Dispose()
+        {
+            Execute("open HomeViewModel");
+        }
+
+        private void Execute(string line)
+        {
+            SynchronizationContext.SetSynchronizationContext(_hostContext);
+            try
+            {
+                _host.Execute(line);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(_testContext);
+            }
         }
 
         protected string Output => _output.ToString();
@@ -127,7 +156,7 @@ namespace ObvoTix.Core.Tests
         protected T Type<T>(params string[] lines) where T : class
         {
             foreach (var line in lines)
-                _host.Execute(line);
+                Execute(line);
             return Assert.IsAssignableFrom<T>(Screen);
         }
 

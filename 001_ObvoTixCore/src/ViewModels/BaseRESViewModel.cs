@@ -61,7 +61,10 @@ namespace ObvoTix.Core.ViewModels
             var user = AppSession.LoggedUser;
             if (user != null)
             {
+                // A shown announcement has been read; it waits only behind a pending welcome.
+                var later = user.ShowWelcome == SFUserAccount.WELCOME_YES ? user.Announcement : null;
                 user.ShowWelcome = ShowAnnouncements(dialogsService, userDataService, user.ShowWelcome, user.Announcement, user.IDAPP);
+                user.Announcement = later;
             }
         }
 

@@ -77,6 +77,7 @@ namespace ObvoTix.Core.ViewModels.Priv
                     // The announcement is marked read even when its type is neither "P" nor "H"
                     // and no dialog was shown.
                     _userDataService.SetAnnouncementRead(AppSession.LoggedUser.Announcement.ID, AppSession.LoggedUser.IDAPP);
+                    AppSession.LoggedUser.Announcement = null;
                 }
             }
         }

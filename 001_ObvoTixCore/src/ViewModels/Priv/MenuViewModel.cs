@@ -137,6 +137,7 @@ namespace ObvoTix.Core.ViewModels.Priv
 
         private void ShowCenterExecute()
         {
+            Globals.AppSession.ActiveCenter = new Center { IDWP = ActiveResident.WPCenterID, IDNAV = ActiveResident.NAVCenterID };
             this.NavigationService.Navigate<CenterViewModel>();
         }
 

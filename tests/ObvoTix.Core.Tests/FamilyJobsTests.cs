@@ -422,6 +422,7 @@ namespace ObvoTix.Core.Tests
             Type<CenDataViewModel>("do ReloadCommand");
 
             Assert.Contains("[Error] " + LocResources.ERR_CONNECTION, Output);
+            Assert.Contains("[analytics] exception: " + LocResources.ERR_CONNECTION, Output);
             Assert.Null(data.ResidentCenter.IDWP);
         }
     }

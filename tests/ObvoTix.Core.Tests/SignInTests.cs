@@ -20,6 +20,10 @@ namespace ObvoTix.Core.Tests
             SignIn<object>("familia", "Familia2024");
 
             Assert.Equal("familia", AppSession.UserID);
+            // The platform part: push registration for the user, the sign-in event and the pages.
+            Assert.Contains("[notifications] registering for push notifications with tag familia", Output);
+            Assert.Contains("[analytics] event Login/RES", Output);
+            Assert.Contains("[analytics] page MainViewModel", Output);
             BackTo<MenuViewModel>();
             Type<ResidentViewModel>("back");
             Assert.Equal(AppSession.UserResidents[0].ID, Type<ResMenuViewModel>("do ShowResidentDataCommand").ActiveResident.ID);

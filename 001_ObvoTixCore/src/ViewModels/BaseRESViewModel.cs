@@ -1,55 +1,21 @@
-using System.ComponentModel;
 using System.Linq;
-using MvvmCross;
-using MvvmCross.Navigation;
-using MvvmCross.ViewModels;
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Localization;
 using ObvoTix.Core.Services.DialogsService;
 using ObvoTix.Core.Services.UserDataService;
 using ObvoTix.Core.ViewModels.Priv;
-using ObvoTix.Core.ViewModels.Pub;
 
 namespace ObvoTix.Core.ViewModels
 {
     /// <summary>
-    /// Base of the public screens and of the family (RES) user's screens. The indexer gives the
-    /// LocResources text of a key, for the labels of the views.
+    /// Base of the public screens and of the family (RES) user's screens.
     /// </summary>
-    public abstract class BaseRESViewModel : MvxViewModel
+    public abstract class BaseRESViewModel : BaseAppViewModel
     {
-        protected IMvxNavigationService NavigationService => Mvx.IoCProvider.Resolve<IMvxNavigationService>();
-
-        public string this[string key] => LocResources.ResourceManager.GetString(key, LocResources.Culture);
-
         public Resident ActiveResident => AppSession.ActiveResident;
 
         public Center ActiveCenter => AppSession.ActiveCenter;
-
-        /// <summary>
-        /// While subscribed, the session's changes (a new ActiveResident) reach OnPropertyChanged.
-        /// </summary>
-        public void Subscribe()
-        {
-            AppSession.PropertyChanged -= OnPropertyChanged;
-            AppSession.PropertyChanged += OnPropertyChanged;
-        }
-
-        public void Unsubscribe()
-        {
-            AppSession.PropertyChanged -= OnPropertyChanged;
-        }
-
-        protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            RaisePropertyChanged(e.PropertyName);
-        }
-
-        public void NavigateToHome()
-        {
-            NavigationService.Navigate<HomeViewModel>();
-        }
 
         public void GoToFamily()
         {

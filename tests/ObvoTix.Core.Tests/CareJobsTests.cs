@@ -18,15 +18,21 @@ namespace ObvoTix.Core.Tests
         {
         }
 
-        private SelectTADResidentViewModel SignInTelecare()
+        private TADResidentViewModel SignInTelecare()
         {
             SignIn<object>("tad_user", "Tad2024pass");
-            return BackTo<SelectTADResidentViewModel>();
+            return BackTo<TADResidentViewModel>();
+        }
+
+        private SelectTADResidentViewModel OpenTelecareFamily()
+        {
+            SignInTelecare();
+            return Type<SelectTADResidentViewModel>("do ShowMiCuentaCommand", "do ShowFamilyCommand");
         }
 
         private TADMenuViewModel OpenRosasMenu()
         {
-            SignInTelecare();
+            OpenTelecareFamily();
             return Type<TADMenuViewModel>("do SelectResidentCommand @Residents[0]");
         }
 
@@ -99,28 +105,23 @@ namespace ObvoTix.Core.Tests
         }
 
         [Fact]
-        public void TelecareAnnouncementShowsInItsDialogAndIsMarkedRead()
+        public void TelecareAnnouncementShowsInItsDialogOnceAndIsMarkedRead()
         {
-            SignIn<object>("tad_user", "Tad2024pass");
-            // Only the first telecare sign-in of a run still has the stand-in's announcement.
-            var pending = AppSession.LoggedTADUser.Announcement;
-            if (pending != null)
-                Assert.Same(pending, Assert.IsType<AnnouncementHTMLViewModel>(Screen).Announcement);
-            BackTo<SelectTADResidentViewModel>();
+            SignInTelecare();
             AppSession.LoggedTADUser.Announcement = new Announcement { ID = 21, AnnouncementType = "P", Text = "Aviso" };
 
             var dialog = Type<AnnouncementTemplateViewModel>("do ShowMiCuentaCommand", "do ShowFamilyCommand");
 
             Assert.Equal("Aviso", dialog.Announcement.Text);
+            Assert.IsType<SelectTADResidentViewModel>(Type<object>("back", "back", "do ShowFamilyCommand"));
             Type<HomeViewModel>("call NavigateToHome");
-            SignIn<SelectTADResidentViewModel>("tad_user", "Tad2024pass");
-            Assert.Null(AppSession.LoggedTADUser.Announcement);
+            SignIn<TADResidentViewModel>("tad_user", "Tad2024pass");
         }
 
         [Fact]
         public void ResidentFilterIgnoresCaseAndTheChosenResidentOpensTheMenu()
         {
-            var select = SignInTelecare();
+            var select = OpenTelecareFamily();
 
             Type<SelectTADResidentViewModel>("set SearchString ortega");
 
@@ -179,7 +180,7 @@ namespace ObvoTix.Core.Tests
         [Fact]
         public void CentrePhonesAreTheGeneralOnesAndThoseOfTheResidentsTown()
         {
-            SignInTelecare();
+            OpenTelecareFamily();
             Type<TADCenterViewModel>("call ShowCenterData {\"IdCentro\":\"201\"}");
 
             var phones = Type<TADCenDataViewModel>("open TADCenDataViewModel").ResidentCenter.CenterPhones;
@@ -190,9 +191,7 @@ namespace ObvoTix.Core.Tests
         [Fact]
         public void ResidentPageOpensTheMenuAndTheResidentsCentre()
         {
-            SignInTelecare();
-            // Nothing in the app opens this page; the host opens it.
-            var page = Type<TADResidentViewModel>("open TADResidentViewModel");
+            var page = SignInTelecare();
 
             Assert.Equal(page.ActiveResident.CenterID, Type<TADCenterViewModel>("do ShowCenterCommand").ActiveCenter.ID);
             Assert.Same(page.ActiveResident, Type<TADMenuViewModel>("back", "do ShowResidentDataCommand").ActiveResident);
@@ -206,8 +205,7 @@ namespace ObvoTix.Core.Tests
             var userData = Type<TADUserDataViewModel>("do ShowMiCuentaCommand");
 
             Assert.Equal("34567890V", userData.LoggedUser.NumDoc);
-            Type<object>("do ShowFamilyCommand");
-            BackTo<SelectTADResidentViewModel>();
+            Type<SelectTADResidentViewModel>("do ShowFamilyCommand");
             Type<HomeViewModel>("back", "do DoLogoutCommand");
         }
     }

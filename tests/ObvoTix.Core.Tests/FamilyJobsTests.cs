@@ -136,7 +136,7 @@ namespace ObvoTix.Core.Tests
         }
 
         [Fact]
-        public void CentreContactLoadsTheActiveResidentsCentre()
+        public void CentreContactLoadsTheActiveResidentsCentreAndFollowsTheSwitch()
         {
             SignInToMenu();
 
@@ -145,6 +145,9 @@ namespace ObvoTix.Core.Tests
             var contact = Type<CenContactViewModel>("do ShowContactoCommand");
 
             Assert.Equal("915 550 101", contact.ResidentCenter.Phone);
+            Type<ResMenuViewModel>("do ShowFamilyCommand", "do SelectResidentCommand @Residents[1]");
+            Assert.Equal("963 550 102", contact.ResidentCenter.Phone);
+            Type<ResMenuViewModel>("call GoToFamily", "do SelectResidentCommand @Residents[0]");
         }
 
         [Fact]
@@ -391,7 +394,9 @@ namespace ObvoTix.Core.Tests
         {
             SignInToMenu();
 
-            var form = Type<UserDataViewModel>("do ShowUserDataCommand", "set Mobile +34600111222", "set Phone 600-111");
+            var form = Type<UserDataViewModel>("do ShowUserDataCommand");
+            Assert.True(form.IsDataValid);
+            Type<UserDataViewModel>("set Phone 600-111");
             Assert.Equal(LocResources.ERR_PHONE_FORMAT, form.InputError);
             Type<UserDataViewModel>("set Phone 914555120", "set FirstName  ");
 

@@ -85,7 +85,7 @@ namespace ObvoTix.Core.Tests
             SignUpWithPin("nuevo_tad", "4321");
 
             SignIn<object>("nuevo_tad", "4321");
-            Assert.NotEmpty(BackTo<SelectTADResidentViewModel>().Residents);
+            Assert.Equal("Julián Beltrán Mora", BackTo<TADResidentViewModel>().ActiveResident.NombreCompleto);
         }
 
         /// <summary>

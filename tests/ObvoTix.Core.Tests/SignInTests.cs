@@ -38,11 +38,12 @@ namespace ObvoTix.Core.Tests
         }
 
         [Fact]
-        public void TelecareSignInOpensItsResidentSelection()
+        public void TelecareSignInOpensTheActiveResidentsPageWithTheAnnouncementOnce()
         {
             SignIn<object>("tad_user", "Tad2024pass");
 
-            Assert.NotEmpty(BackTo<SelectTADResidentViewModel>().Residents);
+            Assert.Same(AppSession.ActiveTADResident, BackTo<TADResidentViewModel>().ActiveResident);
+            Assert.Null(AppSession.LoggedTADUser.Announcement);
         }
 
         [Fact]

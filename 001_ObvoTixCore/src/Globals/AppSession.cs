@@ -42,13 +42,15 @@ namespace ObvoTix.Core.Globals
         public static string ActTADResidentID { get; private set; }
 
         /// <summary>
-        /// A null id, or one that is not among the user's residents, selects the first.
+        /// A null id, or one that is not among the user's residents, selects the first. The active
+        /// centre becomes the resident's.
         /// </summary>
         public static void SelectResident(string id)
         {
             var residents = UserResidents;
             ActiveResident = residents.FirstOrDefault(r => r.ID == id) ?? residents.FirstOrDefault();
             ActResidentID = ActiveResident?.ID;
+            ActiveCenter = ActiveResident == null ? null : new Center { IDWP = ActiveResident.WPCenterID, IDNAV = ActiveResident.NAVCenterID };
             RaisePropertyChanged(nameof(ActiveResident));
         }
 

@@ -27,18 +27,16 @@ namespace ObvoTix.Core.ViewModels
             var user = AppSession.LoggedUser;
             if (user != null)
             {
-                // A shown announcement has been read; it waits only behind a pending welcome.
-                var later = user.ShowWelcome == SFUserAccount.WELCOME_YES ? user.Announcement : null;
-                user.ShowWelcome = ShowAnnouncements(dialogsService, userDataService, user.ShowWelcome, user.Announcement, user.IDAPP);
-                user.Announcement = later;
+                (user.ShowWelcome, user.Announcement) = ShowAnnouncements(dialogsService, userDataService, user.ShowWelcome, user.Announcement, user.IDAPP);
             }
         }
 
         /// <summary>
         /// A pending welcome (1) is shown once and stored as shown (2); otherwise a pending
-        /// announcement is shown and marked read. Returns the new welcome state.
+        /// announcement is shown and marked read. Returns the new welcome state and the announcement
+        /// still pending: a shown one has been read, and one waits only behind a pending welcome.
         /// </summary>
-        internal static int ShowAnnouncements(IDialogsService dialogsService, IUserDataService userDataService, int showWelcome, Announcement announcement, int idAppUser)
+        internal static (int, Announcement) ShowAnnouncements(IDialogsService dialogsService, IUserDataService userDataService, int showWelcome, Announcement announcement, int idAppUser)
         {
             if (showWelcome == SFUserAccount.WELCOME_YES)
             {
@@ -54,7 +52,7 @@ namespace ObvoTix.Core.ViewModels
                 dialogsService.ShowUserMessage(viewModel);
 
                 userDataService.SetWelcomeShown();
-                return SFUserAccount.WELCOME_DONE;
+                return (SFUserAccount.WELCOME_DONE, announcement);
             }
 
             if (announcement != null)
@@ -70,7 +68,7 @@ namespace ObvoTix.Core.ViewModels
                 }
                 userDataService.SetAnnouncementRead(announcement.ID, idAppUser);
             }
-            return showWelcome;
+            return (showWelcome, null);
         }
     }
 }

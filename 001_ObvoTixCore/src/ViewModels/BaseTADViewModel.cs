@@ -25,7 +25,7 @@ namespace ObvoTix.Core.ViewModels
             var user = AppSession.LoggedTADUser;
             if (user != null)
             {
-                user.ShowWelcome = BaseRESViewModel.ShowAnnouncements(dialogsService, userDataService, user.ShowWelcome, user.Announcement, user.IDAPP);
+                (user.ShowWelcome, user.Announcement) = BaseRESViewModel.ShowAnnouncements(dialogsService, userDataService, user.ShowWelcome, user.Announcement, user.IDAPP);
             }
         }
     }

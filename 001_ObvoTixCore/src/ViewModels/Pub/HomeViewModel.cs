@@ -13,7 +13,7 @@ namespace ObvoTix.Core.ViewModels.Pub
     /// <summary>
     /// Home screen: sign-in, and the ways to the public screens. A good sign-in goes to the first
     /// screen of the account's kind: the main screen (RES), the attended person (SAD) or the TAD
-    /// resident selection.
+    /// resident page.
     /// </summary>
     public class HomeViewModel : BaseRESViewModel
     {
@@ -89,7 +89,7 @@ namespace ObvoTix.Core.ViewModels.Pub
             else
             {
                 _analyticsService.Track_App_Event("Login", "TAD");
-                await NavigationService.Navigate<SelectTADResidentViewModel>();
+                await NavigationService.Navigate<TADResidentViewModel>();
             }
         }
 

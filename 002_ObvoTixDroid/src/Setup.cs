@@ -61,6 +61,16 @@ namespace ObvoTix.Droid
             }
         }
 
+        public override IEnumerable<Assembly> GetPluginAssemblies()
+        {
+            // Plugins are found only in loaded assemblies, and no view code loads the Visibility
+            // plugin that the layouts' Visibility(...) bindings need, so its assembly is added.
+            List<Assembly> assemblies = new List<Assembly>(base.GetPluginAssemblies());
+            assemblies.Add(typeof(MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter).Assembly);
+
+            return assemblies;
+        }
+
         protected override IMvxAndroidViewPresenter CreateViewPresenter()
         {
             // The presenter is registered as a singleton so that code resolving

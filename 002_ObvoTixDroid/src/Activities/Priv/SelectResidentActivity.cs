@@ -44,7 +44,7 @@ namespace ObvoTix.Droid.Activities.Priv
             ObvoTix.Droid.Helpers.StyleHelper.FormatWindow(this.Window);
 
             var listView = FindViewById<MvxListView>(Resource.Id.Resident_List);
-            listView.Adapter = new ResidentsItemAdapter(this.ViewModel, listView, this, this.BindingContext);
+            listView.Adapter = new ResidentsItemAdapter(this.ViewModel, listView, this, (IMvxAndroidBindingContext)this.BindingContext);
 
         }
 

@@ -47,7 +47,7 @@ namespace ObvoTix.Droid.Activities.Pub
             ObvoTix.Droid.Helpers.StyleHelper.FormatWindow(this.Window);
 
             var listView = FindViewById<MvxListView>(Resource.Id.News_List);
-            listView.Adapter = new NewsItemAdapter(listView, this, this.BindingContext);
+            listView.Adapter = new NewsItemAdapter(listView, this, (IMvxAndroidBindingContext)this.BindingContext);
     
         }
 

@@ -68,7 +68,7 @@ namespace ObvoTix.Droid.Activities.Pub
             FindViewById<Android.Support.V7.Widget.SearchView>(Resource.Id.Search).SetOnQueryTextListener(this);
 
             var listView = FindViewById<MvxListView>(Resource.Id.Center_List);
-            listView.Adapter = new CenterItemAdapter(this.ViewModel, listView, this, this.BindingContext);
+            listView.Adapter = new CenterItemAdapter(this.ViewModel, listView, this, (IMvxAndroidBindingContext)this.BindingContext);
 
             // The location service starts if either coarse or fine location is already granted;
             // permission is requested only when both are missing.

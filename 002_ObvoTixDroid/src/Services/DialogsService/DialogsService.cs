@@ -113,14 +113,10 @@ namespace ObvoTix.Droid.Services.DialogsService
 
         public void ShowGradoDepLegend(LegendViewModel viewmodel)
         {
-            // Unlike the other legends, this one is hosted by the current fragment's manager and
-            // is skipped when there is none.
-            if (GlobalContext.CurrentFragment != null)
-            {
-                var MMDepLegDialog = new ResRepGradoDepLegendDialog();
-                MMDepLegDialog.ViewModel = viewmodel;
-                MMDepLegDialog.Show(GlobalContext.CurrentFragment.FragmentManager, "GradoDepLegend");
-            }
+            var MMDepLegDialog = new ResRepGradoDepLegendDialog();
+            MMDepLegDialog.ViewModel = viewmodel;
+            var activity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as MvxAppCompatActivity;
+            MMDepLegDialog.Show(activity.SupportFragmentManager, "GradoDepLegend");
         }
 
 		public void ShowResidentSelection (SelectResidentViewModel viewmodel)

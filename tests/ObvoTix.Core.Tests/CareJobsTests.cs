@@ -44,11 +44,16 @@ namespace ObvoTix.Core.Tests
             Assert.Equal(3, attended.CronoTeoricos.Length);
             Assert.Equal("Lunes de 09:00 a 11:00, Auxiliar: Rocío\nMiércoles de 09:00 a 11:00, Auxiliar: Rocío\nViernes de 16:00 a 17:30, Auxiliar: Iván", attended.HorarioTeorico);
             Assert.Equal("tel:915550300", attended.TelefonoCoordinadorURI);
+            // An account that comes without a schedule has none to show.
+            Assert.Equal("", new SADUserAccount().HorarioTeorico);
+            Assert.Equal(string.Format("{0:N2} horas/semana", 0), new SADUserAccount().TotalHorarioTeorico);
         }
 
         [Fact]
         public void RealScheduleShowsTheCurrentWeekAndPagesBackAndForth()
         {
+            // Before its first load the view reads an empty week.
+            Assert.Empty(((SADRealScheduleViewModel)MvvmCross.Mvx.IoCProvider.IoCConstruct(typeof(SADRealScheduleViewModel))).GroupedEvents);
             SignIn<SADAttendedViewModel>("sad_user", "Sad2024pass");
             var schedule = Type<SADRealScheduleViewModel>("do ShowRealScheduleCommand");
             var thisWeek = schedule.StartDate;
@@ -160,6 +165,8 @@ namespace ObvoTix.Core.Tests
 
             Assert.Equal("Activo", situations.CurrentSituation.Situation);
             Assert.Equal(new[] { "Ausencia temporal", "Alta" }, situations.PreviousSituations.Select(s => s.Situation));
+            Assert.False(situations.CurrentSituation.Equals(null));
+            Assert.False(situations.CurrentSituation.Equals("Activo"));
         }
 
         [Fact]
@@ -175,6 +182,8 @@ namespace ObvoTix.Core.Tests
             var employees = Type<TADCenEmployeesViewModel>("back", "open TADCenEmployeesViewModel");
             Assert.Equal("Montse Puig Roca", Assert.Single(employees.Employees).FullName);
             Assert.Same(employees.Employees[0], Type<CenEmpDetailViewModel>("do EmployeeDetailCommand @Employees[0]").Employee);
+            AppSession.SessionID = "caducada";
+            Type<HomeViewModel>("back", "back", "call CenterHasBlogs");
         }
 
         [Fact]

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using MvvmCross;
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Localization;
@@ -117,6 +119,10 @@ namespace ObvoTix.Core.Tests
 
             Assert.Equal("W101", menu.ResidentCenter.IDWP);
             Assert.True(menu.IsResidence);
+            var changes = new List<string>();
+            menu.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
+            Type<MenuViewModel>("call ReloadData");
+            Assert.Contains("IsNotResidence", changes);
             Type<ResidentViewModel>("do ShowResidentCommand");
             Assert.True(Type<ResMenuViewModel>("do ShowResidentDataCommand").ActiveResident.HasVisits);
         }
@@ -133,6 +139,9 @@ namespace ObvoTix.Core.Tests
 
             Assert.Contains("= true", Output);
             Assert.Equal("Residencia Los Olivos", data.ResidentCenter.Name);
+            AppSession.SessionID = "caducada";
+            Type<HomeViewModel>("back", "call CenterHasBlogs");
+            Assert.Contains("[Error] " + LocResources.MSG_ENTER_USR_PWD, Output);
         }
 
         [Fact]
@@ -179,6 +188,8 @@ namespace ObvoTix.Core.Tests
         [Fact]
         public void CalendarMovesByWholeWeeksAndLoadsThatWeek()
         {
+            // Before its first load the view reads an empty week.
+            Assert.Empty(((ResCalendarViewModel)Mvx.IoCProvider.IoCConstruct(typeof(ResCalendarViewModel))).HeadedEvents);
             OpenResidentMenu();
             var calendar = Type<ResCalendarViewModel>("do ShowAgendaCommand");
             var monday = calendar.StartDate;
@@ -264,6 +275,9 @@ namespace ObvoTix.Core.Tests
             Assert.NotEmpty(farma.PlanFarmas);
             Assert.Same(farma.PlanFarmas[0], detail.PlanFarma);
             Assert.Equal(farma.PlanFarmas[0].Dosage, detail.Dosage);
+            // Plan 703 comes with no route; a plan may also come with no medicine text.
+            Assert.Equal(PlanFarma.MedTypes.BOTTLE, farma.PlanFarmas.Single(p => p.IDPlan == 703).MedType);
+            Assert.Equal(PlanFarma.MedTypes.BOTTLE, new PlanFarma { Route = "Oral" }.MedType);
         }
 
         [Fact]
@@ -324,7 +338,7 @@ namespace ObvoTix.Core.Tests
         }
 
         [Fact]
-        public void MealRequestWithoutPeopleGivesTheRequiredFieldsMessage()
+        public void MealRequestWithoutANumberOfPeopleOrAMealTypeGivesTheRequiredFieldsMessage()
         {
             SignInToMenu();
 
@@ -332,6 +346,8 @@ namespace ObvoTix.Core.Tests
 
             Assert.False(request.IsDataValid);
             Assert.Equal(LocResources.ERR_REQUIRED_FIELDS, request.InputError);
+            Assert.False(Type<CreateMealRequestViewModel>("set People dos").IsDataValid);
+            Assert.False(Type<CreateMealRequestViewModel>("set People 2", "set SelectedMealType null").IsDataValid);
         }
 
         [Fact]
@@ -371,13 +387,21 @@ namespace ObvoTix.Core.Tests
 
             Assert.Equal("Configuración de notificaciones guardada.", saved.ResultMessage);
             Assert.Equal(!before, reread.NotifBillEnabled);
+            // Settings that came without their dictionary are saved whole.
+            reread.NotificationsConfig.Configuration = null;
+            reread.ResultMessage = null;
+            Type<SettingsViewModel>("do DoUpdateCommand");
+            Assert.Equal("Configuración de notificaciones guardada.", reread.ResultMessage);
+            Assert.True(reread.IsIdle);
         }
 
         [Fact]
         public void UserDataAreSavedAndReadBackAtTheNextSignIn()
         {
             SignInToMenu();
-            Type<UserDataViewModel>("do ShowUserDataCommand", "set City Alcalá de Henares", "set SelectedProvince @Provinces[4]");
+            var form = Type<UserDataViewModel>("do ShowUserDataCommand", "set City Alcalá de Henares", "set SelectedProvince @Provinces[4]");
+            // Notification settings that came without their dictionary are saved whole.
+            form.NotificationsConfig.Configuration = null;
 
             var done = Type<CreateDoneViewModel>("do DoUpdateCommand");
             Type<HomeViewModel>("back", "back", "do NavHomeCommand");
@@ -385,6 +409,7 @@ namespace ObvoTix.Core.Tests
             var reread = Type<UserDataViewModel>("do ShowUserDataCommand");
 
             Assert.True(done.Success);
+            Assert.True(form.IsIdle);
             Assert.Equal("Alcalá de Henares", reread.City);
             Assert.Equal("Sevilla", reread.SelectedProvince.Name);
         }

@@ -136,7 +136,10 @@ namespace ObvoTix.Core.Tests
         [Fact]
         public void CentresAreSearchedByFreeText()
         {
-            var search = Type<SearchCentersViewModel>("do ShowSearchCentersCommand", "set FreeText los olivos", "do SearchCommand");
+            var search = Type<SearchCentersViewModel>("do ShowSearchCentersCommand");
+            Assert.Null(search.SelectedCenter);
+
+            Type<SearchCentersViewModel>("set FreeText los olivos", "do SearchCommand");
 
             Assert.Equal(new[] { "Residencia Los Olivos" }, Names(search));
         }

@@ -63,8 +63,8 @@ namespace ObvoTix.Core.DTO
             get {
                 var lat = Latitude.ToString().Replace(",", ".");
                 var lon = Longitude.ToString().Replace(",", ".");
-                // Name is inserted unencoded here, unlike LocationMapQStr.
-                return string.Format("geo:{0},{1}?z=14&q={2}", lat, lon, Name);
+                // Name is URL-encoded here too, as in LocationMapQStr.
+                return string.Format("geo:{0},{1}?z=14&q={2}", lat, lon, WebUtility.UrlEncode(Name));
             }
         }
 

@@ -209,13 +209,13 @@ namespace ObvoTix.Core.DTO
                 // Route is checked before Medicine, so an injectable route wins over any pill
                 // wording. The Contains checks are case-sensitive, which is why both spellings are
                 // listed.
-                if (Route.Contains("Subcutánea") || Route.Contains("Intra"))
+                if (Route != null && (Route.Contains("Subcutánea") || Route.Contains("Intra")))
                 {
                     return MedTypes.SHOT;
                 }
-                if (Medicine.Contains("Comp.") || Medicine.Contains("COMPRIMIDO") ||
+                if (Medicine != null && (Medicine.Contains("Comp.") || Medicine.Contains("COMPRIMIDO") ||
                     Medicine.Contains("Píldora") || Medicine.Contains("PILDORA") ||
-                    Medicine.Contains("Caps.") || Medicine.Contains("CAPSULA"))
+                    Medicine.Contains("Caps.") || Medicine.Contains("CAPSULA")))
                 {
                     return MedTypes.PILL;
                 }

@@ -155,7 +155,7 @@ namespace ObvoTix.Core.DTO
             get
             {
                 // Cronog. semanal teórico
-                return string.Join("\n", CronoTeoricos
+                return string.Join("\n", (CronoTeoricos ?? new SADSchedule[0])
                     .OrderBy(c => c.DiaSemana)
                     .ThenBy(c => c.HoraInicio)
                     .Select(c => string.Format("{0} de {1} a {2}, Auxiliar: {3}",
@@ -172,9 +172,9 @@ namespace ObvoTix.Core.DTO
             get
             {
                 // Sums Duracion over all entries. For example, 2.5 and 1.75 give "4.25
-                // horas/semana" with current-culture separators, and an empty array gives 0.
+                // horas/semana" with current-culture separators, and an empty or missing array gives 0.
                 return string.Format("{0:N2} horas/semana",
-                    CronoTeoricos.Sum(c => c.Duracion));
+                    (CronoTeoricos ?? new SADSchedule[0]).Sum(c => c.Duracion));
             }
         }
     }

@@ -45,7 +45,7 @@ namespace ObvoTix.Core.DTO
         /// </summary>
         public override bool Equals(object obj)
         {
-            return IdSituation == ((TADSituation)obj).IdSituation;
+            return obj is TADSituation other && IdSituation == other.IdSituation;
         }
 
         public override int GetHashCode()

@@ -55,7 +55,7 @@ namespace ObvoTix.Core.Services.CentersService
 
             if (!string.IsNullOrEmpty(text))
             {
-                queryParams += $"Texto={text}&";
+                queryParams += $"Texto={Uri.EscapeDataString(text)}&";
             }
 
             if (location != null)

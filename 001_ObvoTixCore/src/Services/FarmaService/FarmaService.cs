@@ -3,6 +3,7 @@ using ObvoTix.Core.DTO.APIResults;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Services.HttpService;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Net.Http;
@@ -24,9 +25,8 @@ namespace ObvoTix.Core.Services.FarmaService
         //=== PLANS ===
         public async Task<List<PlanFarma>> GetPlanFarmas(string id, DateTime date)
         {
-            // Invariant digits: 31 January 2019 gives "20190131". The format uses the current
-            // culture's calendar.
-            var _Date = date.ToString("yyyyMMdd"); //ej: 20190131
+            // Invariant digits and calendar: 31 January 2019 gives "20190131".
+            var _Date = date.ToString("yyyyMMdd", CultureInfo.InvariantCulture); //ej: 20190131
 
             var url = String.Format("/Farma/{0}/{1}?SesionId={2}", id, _Date, AppSession.SessionID);
 
@@ -41,7 +41,7 @@ namespace ObvoTix.Core.Services.FarmaService
 
         public async Task<int> GetPlanFarmasCount(string id, DateTime date)
         {
-            var _Date = date.ToString("yyyyMMdd"); //ej: 20190131
+            var _Date = date.ToString("yyyyMMdd", CultureInfo.InvariantCulture); //ej: 20190131
 
             // Uses the same id and date path as the list call, so the count covers the same day.
             var url = String.Format("/FarmaCount/{0}/{1}?SesionId={2}", id, _Date, AppSession.SessionID);

@@ -19,8 +19,8 @@ namespace ObvoTix.Core.Services.HttpService
     {
         public static string BaseUrl { get; set; } = "https://app.residences.example/api";
 
-        private HttpClient _client;
-        private HttpResponseMessage _response;
+        // One client serves every call, so no call leaves a client and its sockets behind.
+        private static readonly HttpClient _client = new HttpClient();
 
         public HttpService()
         {
@@ -29,16 +29,14 @@ namespace ObvoTix.Core.Services.HttpService
 
         public async Task<T> ExecuteHttpCall<T>(string url, HttpMethod method, HttpContent content = null)
         {
-            // A new client is created on every call, and the response is kept in a field, so
-            // concurrent calls on one instance share _response.
-            _client = new HttpClient();
+            // Each call keeps its own response and disposes it once it is read.
+            HttpResponseMessage _response = null;
 
             var _Url = $"{BaseUrl}{url}";
 
             try
             {
-                // Only GET, POST and PUT are handled; any other method leaves _response null or
-                // stale.
+                // Only GET, POST and PUT are handled; any other method leaves _response null.
                 switch (method.Method)
                 {
                     case "GET":
@@ -78,6 +76,10 @@ namespace ObvoTix.Core.Services.HttpService
                 // Network failures are reported through the global handler rather than thrown, and
                 // the method then returns default(T).
                 ExceptionHandling.HandleCriticalException(new Exception(LocResources.ERR_CONNECTION), null);
+            }
+            finally
+            {
+                _response?.Dispose();
             }
 
             // Other non-success codes, such as 500, also end here, so callers must handle null.

@@ -101,7 +101,7 @@ namespace ObvoTix.Core.Services.LoginService
                         //Seleccionar residente
                         if (!String.IsNullOrEmpty(AppSession.ActTADResidentID) && AppSession.TADUserResidents.Any(u => u.NumDoc == AppSession.ActTADResidentID))
                         {
-                            AppSession.SelectTADResident(int.Parse(AppSession.ActTADResidentID));
+                            AppSession.SelectTADResident(AppSession.TADUserResidents.First(u => u.NumDoc == AppSession.ActTADResidentID).IdTele24);
                         }
                         else
                         {

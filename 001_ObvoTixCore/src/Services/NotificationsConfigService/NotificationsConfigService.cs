@@ -3,6 +3,7 @@ using ObvoTix.Core.DTO.APIParams;
 using ObvoTix.Core.DTO.APIResults;
 using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Globals;
+using ObvoTix.Core.Localization;
 using ObvoTix.Core.Services.HttpService;
 using System;
 using System.Net.Http;
@@ -57,9 +58,12 @@ namespace ObvoTix.Core.Services.NotificationsConfigService
                     // StringContent defaults to text/plain, so the JSON type is set here.
                     _Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
                     BaseUpdateAPIResult _APIResult = await httpService.ExecuteHttpCall<BaseUpdateAPIResult>("/ConfigNotificaciones", HttpMethod.Put, _Content);
-                    // If ExecuteHttpCall returns null, for example after a connection error, this
-                    // dereference throws.
-                    return new OperationResult(_APIResult.Success, _APIResult.Message);
+                    // A null body, which HttpService returns after a connection failure, becomes a
+                    // connection-error result through the catch below.
+                    if (_APIResult != null)
+                        return new OperationResult(_APIResult.Success, _APIResult.Message);
+                    else
+                        throw new SARBadRequestException(LocResources.ERR_CONNECTION);
                 }
             }
             catch (SARBadRequestException ex)

@@ -77,13 +77,17 @@ namespace ObvoTix.Core.ViewModels.Priv
             IsRefreshing = true;
             try
             {
-                // An invalid session is routed to the shared handler; other failures propagate to
-                // the caller.
+                // An invalid session is routed to the shared handler; other failures are shown,
+                // as Start does not await this task.
                 ResidentCenter = await _centersService.RetrieveCenter(ActiveCenter.IDWP);
             }
             catch (SARInvalidSessionException)
             {
                 ExceptionHandling.HandleSessionException();
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandling.HandleCriticalException(ex, null);
             }
             finally
             {

@@ -1,7 +1,9 @@
 using System;
 using System.Threading.Tasks;
 using ObvoTix.Core.DTO;
+using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Globals;
+using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Localization;
 using ObvoTix.Core.Services.BlogsService;
 using ObvoTix.Core.Services.DialogsService;
@@ -26,8 +28,17 @@ namespace ObvoTix.Core.ViewModels.Priv
         public bool CenterHasBlogs()
         {
             // Task.Run with .Result makes the call synchronous, so the caller waits until the
-            // entries list is retrieved.
-            var blogs = Task.Run<System.Collections.Generic.List<BlogEntry>>(async () => { return await _blogsService.RetrieveEntriesList(ActiveCenter.IDWP); }).Result;
+            // entries list is retrieved; an invalid session goes to the shared session handler.
+            System.Collections.Generic.List<BlogEntry> blogs;
+            try
+            {
+                blogs = Task.Run<System.Collections.Generic.List<BlogEntry>>(async () => { return await _blogsService.RetrieveEntriesList(ActiveCenter.IDWP); }).Result;
+            }
+            catch (AggregateException ex) when (ex.InnerException is SARInvalidSessionException)
+            {
+                ExceptionHandling.HandleSessionException();
+                return false;
+            }
 
             // Both a null list and an empty list count as no blogs.
             return (blogs != null && blogs.Count > 0);

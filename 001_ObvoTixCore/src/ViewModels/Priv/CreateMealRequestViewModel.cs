@@ -191,8 +191,8 @@ namespace ObvoTix.Core.ViewModels.Priv
                 request.DateFrom = DateStart;
                 request.DateTo = null;
                 request.StringValue1 = SelectedMealType.Name;
-                // int.Parse uses the current culture. Text that is not an integer throws here, and
-                // that exception is not caught below.
+                // int.Parse uses the current culture, as ValidateInput does, which lets only an
+                // integer through.
                 request.NumericValue1 = int.Parse(People);
                 request.Comments = Description;
                 request.RegistryDate = DateTime.Now;
@@ -218,9 +218,8 @@ namespace ObvoTix.Core.ViewModels.Priv
         {
             string dataValid = string.Empty;
 
-            // Only emptiness is checked: the description is optional, and a value such as "abc"
-            // passes validation.
-            if (string.IsNullOrEmpty(People))
+            // The description is optional; the meal type and an integer head count are required.
+            if (string.IsNullOrEmpty(People) || !int.TryParse(People, out _) || SelectedMealType == null)
             {
                 dataValid += "\n" + LocResources.ERR_REQUIRED_FIELDS;
             }

@@ -37,12 +37,12 @@ namespace ObvoTix.Core.ViewModels.Priv
             {
                 _isResidence = value;
                 RaisePropertyChanged(() => IsResidence);
+                RaisePropertyChanged(() => IsNotResidence);
             }
         }
 
         /// <summary>
-        /// This raises no change event of its own, so bindings to it do not refresh when
-        /// IsResidence changes.
+        /// Its change is raised by the IsResidence setter.
         /// </summary>
         public bool IsNotResidence
         {

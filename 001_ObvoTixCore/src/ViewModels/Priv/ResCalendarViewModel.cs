@@ -22,12 +22,12 @@ namespace ObvoTix.Core.ViewModels.Priv
         private readonly ICalendarEventsService _calendarEventsService;
         private readonly IDialogsService _dialogsService;
 
-        private List<CalendarEvent> _calendarEvents;
+        private List<CalendarEvent> _calendarEvents = new List<CalendarEvent>();
         public List<CalendarEvent> CalendarEvents
         {
             get { return _calendarEvents; }
             // The grouped and headed views are computed from this list, so they are raised here
-            // too. Reading either one while the list is null throws.
+            // too. It is empty until the first load ends.
             set
             {
                 _calendarEvents = value;

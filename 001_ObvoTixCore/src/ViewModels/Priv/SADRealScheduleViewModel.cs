@@ -18,7 +18,7 @@ namespace ObvoTix.Core.ViewModels.Priv
         private readonly ISADRealScheduleService _realScheduleService;
         private readonly IDialogsService _dialogsService;
 
-        private List<SADRealSchedule> _calendarEvents;
+        private List<SADRealSchedule> _calendarEvents = new List<SADRealSchedule>();
         public List<SADRealSchedule> CalendarEvents
         {
             get { return _calendarEvents; }
@@ -38,8 +38,8 @@ namespace ObvoTix.Core.ViewModels.Priv
             get
             {
                 // Ordering by date before grouping keeps the day groups in calendar order; GroupBy
-                // keeps the order in which each key first appears. A null CalendarEvents, as
-                // before the first load finishes, throws here.
+                // keeps the order in which each key first appears. Before the first load ends
+                // the list is empty.
                 var aux = CalendarEvents.OrderBy(e => e.Fecha.Date).GroupBy(e => e.Fecha.Date);
 
                 MvxObservableCollection<MvxObservableCollection<SADRealSchedule>> grpEvents = new MvxObservableCollection<MvxObservableCollection<SADRealSchedule>>();

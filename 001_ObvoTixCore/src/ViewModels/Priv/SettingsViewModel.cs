@@ -154,15 +154,16 @@ namespace ObvoTix.Core.ViewModels.Priv
             try
             {
                 // Both keys are written on every save, so a configuration that lacked a key gets
-                // it stored explicitly. This needs ReloadData to have loaded a configuration that
-                // has a dictionary.
+                // it stored explicitly, as does one that was not loaded or had no dictionary.
+                NotificationsConfig = NotificationsConfig ?? new NotificationsConfig();
+                NotificationsConfig.Configuration = NotificationsConfig.Configuration ?? new Dictionary<string, bool>();
                 NotificationsConfig.Configuration[NotificationsConfig.NOTIF_NUEVA_FACTURA] = NotifBillEnabled;
                 NotificationsConfig.Configuration[NotificationsConfig.NOTIF_NUEVO_INFORME] = NotifReportEnabled;
 
                 OperationResult result = await _notificationsConfigService.ModifyNotificationsConfig(NotificationsConfig);
 
-                // IsBusy is cleared in each branch, not in a finally block, so any exception other
-                // than a session exception leaves the view busy.
+                // IsBusy is cleared here, in the session branch and, for any other exception, in
+                // the finally block.
                 IsBusy = false;
                 if (result.Success)
                 {
@@ -180,6 +181,10 @@ namespace ObvoTix.Core.ViewModels.Priv
             {
                 IsBusy = false;
                 ExceptionHandling.HandleSessionException();
+            }
+            finally
+            {
+                IsBusy = false;
             }
         }
     }

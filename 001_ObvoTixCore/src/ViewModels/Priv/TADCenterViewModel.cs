@@ -28,8 +28,17 @@ namespace ObvoTix.Core.ViewModels.Priv
         public bool CenterHasBlogs()
         {
             // Uses ActiveCenter.ID, which ShowCenterExecute sets from the resident's CenterID
-            // before navigating here.
-            var entries = Task.Run(async () => { return await _blogsService.RetrieveTADEntriesList(ActiveCenter.ID); }).Result;
+            // before navigating here. An invalid session goes to the shared session handler.
+            System.Collections.Generic.List<BlogEntry> entries;
+            try
+            {
+                entries = Task.Run(async () => { return await _blogsService.RetrieveTADEntriesList(ActiveCenter.ID); }).Result;
+            }
+            catch (System.AggregateException ex) when (ex.InnerException is SARInvalidSessionException)
+            {
+                ExceptionHandling.HandleSessionException();
+                return false;
+            }
             return entries != null && entries.Count > 0;
         }
 

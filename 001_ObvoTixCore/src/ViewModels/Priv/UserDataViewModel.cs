@@ -333,9 +333,12 @@ namespace ObvoTix.Core.ViewModels.Priv
             }
             catch (SARInvalidSessionException)
             {
-                // Only invalid-session errors are caught here; any other failure comes back
-                // through the returned task, which Start does not await.
                 ExceptionHandling.HandleSessionException();
+            }
+            catch (Exception ex)
+            {
+                // Start does not await this task, so any other failure is shown here.
+                ExceptionHandling.HandleCriticalException(ex, null);
             }
             finally
             {
@@ -395,7 +398,10 @@ namespace ObvoTix.Core.ViewModels.Priv
                     }
                     
                     // The notification keys are written only after the profile save succeeds; if
-                    // that save fails the notification choices are not sent.
+                    // that save fails the notification choices are not sent. Settings that were not
+                    // loaded, or had no dictionary, get both keys.
+                    NotificationsConfig = NotificationsConfig ?? new NotificationsConfig();
+                    NotificationsConfig.Configuration = NotificationsConfig.Configuration ?? new Dictionary<string, bool>();
                     NotificationsConfig.Configuration[NotificationsConfig.NOTIF_NUEVA_FACTURA] = NotifBillEnabled;
                     NotificationsConfig.Configuration[NotificationsConfig.NOTIF_NUEVO_INFORME] = NotifReportEnabled;
 
@@ -412,9 +418,12 @@ namespace ObvoTix.Core.ViewModels.Priv
             }
             catch (SARInvalidSessionException)
             {
-                // Resets busy state here because this path has no finally block.
                 IsBusy = false;
                 ExceptionHandling.HandleSessionException();
+            }
+            finally
+            {
+                IsBusy = false;
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using ObvoTix.Core.Globals;
@@ -40,9 +41,9 @@ namespace ObvoTix.Core.ViewModels.Pub
         private int _selectedCenterIndex;
         public Center SelectedCenter
         {
-            // Throws while Centers is empty or the index is out of range, for example after a
+            // Null while Centers is empty or the index is out of range, for example after a
             // search returns fewer results.
-            get { return Centers[_selectedCenterIndex]; }
+            get { return Centers?.ElementAtOrDefault(_selectedCenterIndex); }
         }
         public int SelectedCenterIndex
         {

@@ -19,13 +19,13 @@ namespace ObvoTix.Droid.Activities
     public class ErrorActivity : BaseActivity<ErrorViewModel>
     {
         /// <summary>
-        /// This field is separate from LogTag, which stays unset here, so screen tracking reports a
-        /// null page name.
+        /// The page name that screen tracking reports, given to LogTag in OnCreate.
         /// </summary>
         public static string logTag = "ErrorActivity";
 
         protected override void OnCreate(Android.OS.Bundle bundle)
         {
+            LogTag = logTag;
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.ActivityError);
             StyleHelper.FormatWindow(Window);

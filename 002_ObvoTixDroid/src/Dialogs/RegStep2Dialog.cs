@@ -31,7 +31,7 @@ namespace ObvoTix.Droid.Dialogs
             if (viewModel.RegisterError)
             {
                 ImageView image = view.FindViewById<ImageView>(global::ObvoTix.Droid.Resource.Id.RegStep2Dialog_Image);
-                image.SetImageResource(global::ObvoTix.Droid.Resource.Drawable.logoregok);
+                image.SetImageResource(global::ObvoTix.Droid.Resource.Mipmap.wrongCreateDataIcon);
             }
 
 

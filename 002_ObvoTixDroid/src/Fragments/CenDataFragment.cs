@@ -49,9 +49,9 @@ namespace ObvoTix.Droid.Fragments
             View mainContent = this.BindingInflate(FragmentId, null);
 
             // Held in a field so the listener stays referenced while the fragment lives. The
-            // callback runs again on every ResidentCenter change.
-            _modelListener = new MvxPropertyChangedListener(ViewModel)
-                .Listen(() => ViewModel.ResidentCenter, () =>
+            // callback runs now, for a view made again over a centre already loaded, and again on
+            // every ResidentCenter change.
+            Action showCenter = () =>
                 {
                     // The null check only guards the image load. Buttons are wired even when
                     // ResidentCenter is null.
@@ -81,7 +81,10 @@ namespace ObvoTix.Droid.Fragments
                     var btnOutEmail = mainContent.FindViewById<RelativeLayout>(Resource.Id.relOutEmail);
                     btnOutEmail.Click -= BtnEmail_Click;
                     btnOutEmail.Click += BtnEmail_Click;
-                });
+                };
+            _modelListener = new MvxPropertyChangedListener(ViewModel)
+                .Listen(() => ViewModel.ResidentCenter, showCenter);
+            showCenter();
 
             return mainContent;
         }

@@ -45,31 +45,29 @@ namespace ObvoTix.Droid.Fragments
             // Inflates with MvvmCross binding so layout bindings attach to the view model, not the
             // plain inflater.
             View view = this.BindingInflate(FragmentId, null);
-            _modelListener = new MvxPropertyChangedListener(this.ViewModel)
-                    .Listen(() => ViewModel.ResidentCenter, () =>
+            Action showCenter = () =>
                     {
-                        // Only the image waits for a center; the rest of this block reads
-                        // ResidentCenter unconditionally, so a null center still reaches
-                        // CenterPhones.
+                        // Only the image waits for a center; a null center shows no phones.
                         if (ViewModel.ResidentCenter != null)
                         {
-                            ImageView img = View.FindViewById<ImageView>(Resource.Id.myImg);
+                            ImageView img = view.FindViewById<ImageView>(Resource.Id.myImg);
                             Glide.With(Activity.ApplicationContext).Load(ViewModel.ResidentCenter.URLImage).Into(img);
                         }
-                        LinearLayout btnWeb = View.FindViewById<LinearLayout>(Resource.Id.btnWeb);
+                        LinearLayout btnWeb = view.FindViewById<LinearLayout>(Resource.Id.btnWeb);
                         // Removing before adding keeps one handler per button when the center
                         // changes more than once.
                         btnWeb.Click -= BtnWeb_Click;
                         btnWeb.Click += BtnWeb_Click;
-                        LinearLayout btnEmail = View.FindViewById<LinearLayout>(Resource.Id.btnEmail);
+                        LinearLayout btnEmail = view.FindViewById<LinearLayout>(Resource.Id.btnEmail);
                         btnEmail.Click -= BtnEmail_Click;
                         btnEmail.Click += BtnEmail_Click;
 
-                        LinearLayout phonesLayout = View.FindViewById<LinearLayout>(Resource.Id.phonesLayout);
+                        LinearLayout phonesLayout = view.FindViewById<LinearLayout>(Resource.Id.phonesLayout);
                         int i = 0;
-                        // Each change appends rows to phonesLayout without clearing it first, so
-                        // repeated center updates add the phones again.
-                        foreach (CenterPhone centerPhone in ViewModel.ResidentCenter.CenterPhones)
+                        // The rows of the previous center are cleared first, so a center update
+                        // does not add the phones again.
+                        phonesLayout.RemoveAllViews();
+                        foreach (CenterPhone centerPhone in ViewModel.ResidentCenter?.CenterPhones ?? new CenterPhone[0])
                         {
                             View v = this.BindingInflate(Resource.Layout.TADPhoneItem, null);
                             if (v != null)
@@ -95,9 +93,11 @@ namespace ObvoTix.Droid.Fragments
                                 i++;
                             }
                         }
-                    });
-        // The view is returned before the listener fires, so handlers use View, which is only set
-        // after this method returns.
+                    };
+            _modelListener = new MvxPropertyChangedListener(this.ViewModel)
+                    .Listen(() => ViewModel.ResidentCenter, showCenter);
+        // Runs now for a view made again over a center already loaded, and on every change after.
+        showCenter();
         return view;
         }
 

@@ -36,10 +36,8 @@ namespace ObvoTix.Droid.Utilities
                 return Task.FromResult(true);
             }
 
-            // The base task is not awaited, so the returned true does not reflect its outcome.
-            base.Show(request); //For fragment presenter
-
-            return Task.FromResult(true);
+            // The base task is returned, so its outcome and any failure reach the caller.
+            return base.Show(request); //For fragment presenter
         }
     }
 }

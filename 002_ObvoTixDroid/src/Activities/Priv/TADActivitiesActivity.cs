@@ -80,8 +80,8 @@ namespace ObvoTix.Droid.Activities.Priv
 				var historyItem = dataContext as TADActivity;
 				var itemImage = view.FindViewById<ImageView>(Resource.Id.imgTypeRow);
 
-				// Activity types are matched by exact Spanish text. Types that do not match set no
-				// image, so a recycled row can keep a stale icon.
+				// Activity types are matched by exact Spanish text. Types that do not match clear the
+				// image, so a recycled row keeps no stale icon.
 				switch (historyItem.ActivityType)
 				{
 					case "Cumpleaños":
@@ -94,6 +94,9 @@ namespace ObvoTix.Droid.Activities.Priv
 						break;
 					case "Seguimiento especial Covid":
 						itemImage.SetImageResource(Resource.Drawable.covid);
+						break;
+					default:
+						itemImage.SetImageDrawable(null);
 						break;
 				}
 

@@ -93,8 +93,8 @@ namespace ObvoTix.Droid.Activities.Priv
 				var historyItem = (KeyValuePair<string, int>)dataContext;
 				var itemImage = view.FindViewById<ImageView>(Resource.Id.imgTypeRow);
 
-				// The key is matched against exact Spanish device-type names. An unknown type sets
-				// no image, so a recycled row can keep the previous row's icon.
+				// The key is matched against exact Spanish device-type names. An unknown type clears
+				// the image, so a recycled row keeps no previous row's icon.
 				switch (historyItem.Key)
 				{
 					case "Pulsador":
@@ -116,6 +116,9 @@ namespace ObvoTix.Droid.Activities.Priv
 						break;
 					case "Reloj":
 						itemImage.SetImageResource(Resource.Drawable.reloj);
+						break;
+					default:
+						itemImage.SetImageDrawable(null);
 						break;
 				}
 

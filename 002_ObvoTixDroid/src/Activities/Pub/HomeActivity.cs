@@ -49,6 +49,13 @@ namespace ObvoTix.Droid.Activities.Pub
             base.OnPause();
         }
 
+        protected override void OnDestroy()
+        {
+            // The view model may outlive this activity, so it lets go of the handler here.
+            ViewModel.PropertyChanged -= ViewModel_PropertyChanged;
+            base.OnDestroy();
+        }
+
 
     }
 }

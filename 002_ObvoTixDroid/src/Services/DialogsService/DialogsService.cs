@@ -271,15 +271,15 @@ namespace ObvoTix.Droid.Services.DialogsService
                 builder.SetMessage(msg);
                 builder.SetPositiveButton("OK", (senderAlert, args) => {
 
-                    // Only HomeViewModel and exactly BaseRESViewModel cause navigation; a subclass
-                    // of BaseRESViewModel or any other type just closes the alert.
+                    // Only HomeViewModel and BaseRESViewModel or a subclass of it cause navigation;
+                    // any other type just closes the alert.
                     if (nextmodel != null)
 					{
 						if (nextmodel == typeof(HomeViewModel))
 						{
 							this.NavigateHome();
 						}
-						else if (nextmodel == typeof(BaseRESViewModel))
+						else if (typeof(BaseRESViewModel).IsAssignableFrom(nextmodel))
 						{
 							this.NavigateToModel(nextmodel);
 						}

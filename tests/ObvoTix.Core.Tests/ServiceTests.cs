@@ -226,6 +226,7 @@ namespace ObvoTix.Core.Tests
                 Assert.Empty(Call(() => S<ISARNewsService>().RetrieveNewsList()));
                 Assert.Equal(LocResources.ERR_CONNECTION, Call(() => S<ILoginService>().ValidateUser("familia")).Message);
                 Assert.Equal(LocResources.ERR_CONNECTION, Call(() => S<INotificationsConfigService>().ModifyNotificationsConfig(new NotificationsConfig())).Message);
+                Assert.Equal(LocResources.ERR_CONNECTION, Call(() => S<IUserDataService>().SetAnnouncementRead(0, 0)).Message);
                 Assert.Contains("[Error] " + LocResources.ERR_CONNECTION, Output);
             }
             finally

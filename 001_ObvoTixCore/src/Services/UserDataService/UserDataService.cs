@@ -8,6 +8,7 @@ using ObvoTix.Core.DTO.APIParams;
 using ObvoTix.Core.DTO.APIResults;
 using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Globals;
+using ObvoTix.Core.Localization;
 using ObvoTix.Core.Services.HttpService;
 
 namespace ObvoTix.Core.Services.UserDataService
@@ -60,8 +61,11 @@ namespace ObvoTix.Core.Services.UserDataService
                     // Profile edits go as PUT to /DatosPersonales; a bad request turns into a
                     // failed result whose message comes from the exception.
                     BaseUpdateAPIResult result = await httpService.ExecuteHttpCall<BaseUpdateAPIResult>("/DatosPersonales", HttpMethod.Put, contentPost);
-                    // Unlike CreateTaskRegister, a null result is not checked for here.
-                    return new OperationResult(result.Success, result.Message);
+                    // A null result, as after a connection failure, becomes a connection-error result.
+                    if (result != null)
+                        return new OperationResult(result.Success, result.Message);
+                    else
+                        throw new SARBadRequestException(LocResources.ERR_CONNECTION);
                 }
             }
             catch (SARBadRequestException ex)
@@ -93,7 +97,10 @@ namespace ObvoTix.Core.Services.UserDataService
                     contentPost.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
                     BaseUpdateAPIResult result = await httpService.ExecuteHttpCall<BaseUpdateAPIResult>("/BienvenidaMostrada", HttpMethod.Post, contentPost);
-                    return new OperationResult(result.Success, result.Message);
+                    if (result != null)
+                        return new OperationResult(result.Success, result.Message);
+                    else
+                        throw new SARBadRequestException(LocResources.ERR_CONNECTION);
                 }
             }
             catch (SARBadRequestException ex)
@@ -126,7 +133,10 @@ namespace ObvoTix.Core.Services.UserDataService
                     contentPost.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
                     BaseUpdateAPIResult result = await httpService.ExecuteHttpCall<BaseUpdateAPIResult>("/AnuncioLeido", HttpMethod.Post, contentPost);
-                    return new OperationResult(result.Success, result.Message);
+                    if (result != null)
+                        return new OperationResult(result.Success, result.Message);
+                    else
+                        throw new SARBadRequestException(LocResources.ERR_CONNECTION);
                 }
             }
             catch (SARBadRequestException ex)

@@ -31,17 +31,17 @@ namespace ObvoTix.Droid.Activities.Priv
             SetupToolbar(LocResources.TTL_CONTACT_US);
             StyleHelper.FormatWindow(Window);
 
-            var btnLocation = (View)FindViewById<ImageButton>(Resource.Id.btnLocation);
+            var btnLocation = FindViewById<ImageButton>(Resource.Id.btnLocation);
             // Unsubscribing first keeps a handler from being attached twice if this code runs
             // again for the same button.
             btnLocation.Click -= this.BtnLocation_Click;
             btnLocation.Click += this.BtnLocation_Click;
 
-            var btnPhone = (View)FindViewById<ImageButton>(Resource.Id.btnPhone);
+            var btnPhone = FindViewById<ImageButton>(Resource.Id.btnPhone);
             btnPhone.Click -= this.BtnPhone_Click;
             btnPhone.Click += this.BtnPhone_Click;
 
-            var btnEmail = (View)FindViewById<ImageButton>(Resource.Id.btnEmail);
+            var btnEmail = FindViewById<ImageButton>(Resource.Id.btnEmail);
             btnEmail.Click -= this.BtnEmail_Click;
             btnEmail.Click += this.BtnEmail_Click;
         }

@@ -38,7 +38,7 @@ namespace ObvoTix.Droid.Activities.Priv
                 {
                     // The header photo and name are set only when the toolbar exists and has
                     // become the support action bar.
-                    var photo = (ImageView)toolbar.FindViewById<Refractored.Controls.CircleImageView>(Resource.Id.ctlFoto);
+                    var photo = toolbar.FindViewById<Refractored.Controls.CircleImageView>(Resource.Id.ctlFoto);
                     // Thumbnail must be non-null, because its Length is read before decoding.
                     byte[] photoBytes = ViewModel.ActiveResident.GCRData.Thumbnail;
                     photo.SetImageBitmap(BitmapFactory.DecodeByteArray(photoBytes, 0, photoBytes.Length));

@@ -27,7 +27,7 @@ namespace ObvoTix.Droid.Activities.Priv
             SetupToolbar(LocResources.TTL_MY_FAMILY);
             StyleHelper.FormatWindow(Window);
 
-            var photo = (ImageView)FindViewById<CircleImageView>(Resource.Id.ctlFoto);
+            var photo = FindViewById<CircleImageView>(Resource.Id.ctlFoto);
             // Thumbnail must be non-null, since its Length is read. DecodeByteArray returns null
             // for bytes it cannot decode, which leaves the image empty.
             byte[] photoBytes = ViewModel.ActiveResident.GCRData.Thumbnail;

@@ -76,19 +76,19 @@ namespace ObvoTix.Droid.Activities.Priv
                 // null GCRData or null Thumbnail throws here.
                 image.SetImageBitmap(Android.Graphics.BitmapFactory.DecodeByteArray(item.GCRData.Thumbnail, 0, item.GCRData.Thumbnail.Length));
 
-                var pnlResident = (View)view.FindViewById<LinearLayout>(Resource.Id.pnlResident);
+                var pnlResident = view.FindViewById<LinearLayout>(Resource.Id.pnlResident);
                 pnlResident.Click -= PnlResidente_Click;
                 pnlResident.Tag = item.ID;
                 pnlResident.Click += PnlResidente_Click;
 
-                var pnlCenter = (View)view.FindViewById<LinearLayout>(Resource.Id.btnCenter);
+                var pnlCenter = view.FindViewById<LinearLayout>(Resource.Id.btnCenter);
                 pnlCenter.Click -= PnlCentro_Click;
                 pnlCenter.Tag = item.ID;
                 pnlCenter.Click += PnlCentro_Click;
 
                 // The phone control is an ImageButton in this layout, and BtnPhone_Click casts its
                 // sender to match.
-                var btnPhone = (View)view.FindViewById<ImageButton>(Resource.Id.btnPhone);
+                var btnPhone = view.FindViewById<ImageButton>(Resource.Id.btnPhone);
                 btnPhone.Click -= BtnPhone_Click;
                 btnPhone.Tag = item.ID;
                 btnPhone.Click += BtnPhone_Click;

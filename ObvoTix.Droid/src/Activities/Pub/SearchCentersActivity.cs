@@ -244,22 +244,22 @@ namespace ObvoTix.Droid.Activities.Pub
                 CircleImageView image = view.FindViewById<CircleImageView>(Resource.Id.imageIcon);
                 Glide.With(_context).Load(item.URLImage).Into(image);
 
-                var btnCenter = (View)view.FindViewById<LinearLayout>(Resource.Id.btnCenter);
+                var btnCenter = view.FindViewById<LinearLayout>(Resource.Id.btnCenter);
                 btnCenter.Click -= PnlCenter_Click;
                 btnCenter.Tag = item.ID;
                 btnCenter.Click += PnlCenter_Click;
 
-                var btnLocation = (View)view.FindViewById<RelativeLayout>(Resource.Id.btnLocation);
+                var btnLocation = view.FindViewById<RelativeLayout>(Resource.Id.btnLocation);
                 btnLocation.Click -= BtnLocation_Click;
                 btnLocation.Tag = item.ID;
                 btnLocation.Click += BtnLocation_Click;
 
-                var btnPhone = (View)view.FindViewById<RelativeLayout>(Resource.Id.btnPhone);
+                var btnPhone = view.FindViewById<RelativeLayout>(Resource.Id.btnPhone);
                 btnPhone.Click -= BtnPhone_Click;
                 btnPhone.Tag = item.ID;
                 btnPhone.Click += BtnPhone_Click;
 
-                var btnEmail = (View)view.FindViewById<RelativeLayout>(Resource.Id.btnEmail);
+                var btnEmail = view.FindViewById<RelativeLayout>(Resource.Id.btnEmail);
                 btnEmail.Click -= BtnEmail_Click;
                 btnEmail.Tag = item.ID;
                 btnEmail.Click += BtnEmail_Click;

@@ -127,10 +127,9 @@ namespace ObvoTix.Droid.Activities
 
         private void ClearReferences()
         {
-            var currActivity = GlobalContext.CurrentActivity;
             // Only clears the global reference if it still points to this activity, so a newer
             // activity that already resumed keeps its entry.
-            if (this.Equals(currActivity))
+            if (this.Equals(GlobalContext.CurrentActivity))
                 GlobalContext.CurrentActivity = null;
         }
 

@@ -79,8 +79,7 @@ namespace ObvoTix.Droid.Activities.Priv
 			/// </summary>
 			protected override View GetBindableView (View convertView, object dataContext, ViewGroup parent, int templateId)
 			{
-				var view = base.GetBindableView(convertView, dataContext, parent, Resource.Layout.sad_billing_item);
-				return view;
+				return base.GetBindableView(convertView, dataContext, parent, Resource.Layout.sad_billing_item);
            	}
 		}
     }

@@ -66,9 +66,7 @@ namespace ObvoTix.Droid.Activities.Priv
 
 			public override View GetView(int position, View convertView, ViewGroup parent)
 			{
-				View v = base.GetView(position, convertView, parent);
-
-				return v;
+				return base.GetView(position, convertView, parent);
 			}
 
 			protected override View GetBindableView(View convertView, object dataContext, ViewGroup parent, int templateId)

@@ -86,9 +86,7 @@ namespace ObvoTix.Droid.Activities.Priv
 			/// </summary>
 			protected override View GetBindableView(View convertView, object dataContext, ViewGroup parent, int templateId)
 			{
-				var view = base.GetBindableView(convertView, dataContext, parent, Resource.Layout.tad_residentlog_item);
-
-				return view;
+				return base.GetBindableView(convertView, dataContext, parent, Resource.Layout.tad_residentlog_item);
 			}
 		}
     }

@@ -33,9 +33,7 @@ namespace ObvoTix.Droid.Activities.Pub
             TextView helperMessage = FindViewById<TextView>(Resource.Id.btnCredencialHelp);
             // The paint flags are read and written back unchanged, so the help text keeps the
             // style it has in the layout.
-            var paint = helperMessage.PaintFlags;
-
-            helperMessage.PaintFlags = paint;
+            helperMessage.PaintFlags = helperMessage.PaintFlags;
 
             // Going back from this step exits to home, so any registration data entered so far is
             // left behind.

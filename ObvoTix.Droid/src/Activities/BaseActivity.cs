@@ -100,11 +100,11 @@ namespace ObvoTix.Droid.Activities
                 AlertDialog.Builder alert = new AlertDialog.Builder(this);
                 alert.SetTitle("Aviso");
                 alert.SetMessage("¿Desea usted salir de la aplicación BraroRel?");
-                alert.SetPositiveButton("Aceptar", (a, b) =>
+                alert.SetPositiveButton("Aceptar", (sender, e) =>
                 {
                     NavigateHome();
                 });
-                alert.SetNegativeButton("Cancelar", (a, b) =>
+                alert.SetNegativeButton("Cancelar", (sender, e) =>
                 {
                 });
 

@@ -29,7 +29,7 @@ namespace ObvoTix.Droid.Activities.Pub
             SetupToolbar(LocResources.TTL_CONTACT_US);
             StyleHelper.FormatWindow(Window);
 
-            FindViewById<Button>(Resource.Id.btnCall).Click += (a, b) =>
+            FindViewById<Button>(Resource.Id.btnCall).Click += (sender, e) =>
             {
                 // ActionDial opens the dialer with the number filled in and needs no call
                 // permission, unlike placing the call.
@@ -38,7 +38,7 @@ namespace ObvoTix.Droid.Activities.Pub
                 StartActivity(intent);
             };
 
-            FindViewById<Button>(Resource.Id.btnEmail).Click += (a, b) =>
+            FindViewById<Button>(Resource.Id.btnEmail).Click += (sender, e) =>
             {
                 var intent = new Intent(Intent.ActionSend);
                 intent.PutExtra(Intent.ExtraEmail, new String[] { "info@carecenter.example" });
@@ -49,31 +49,31 @@ namespace ObvoTix.Droid.Activities.Pub
 
             // Each social icon opens its page through ActionView, letting the installed app or
             // browser handle the link.
-            FindViewById<ImageView>(Resource.Id.imgFB).Click += (a, b) =>
+            FindViewById<ImageView>(Resource.Id.imgFB).Click += (sender, e) =>
             {
                 Android.Net.Uri uri = Android.Net.Uri.Parse("https://www.facebook.com/examplecare");
                 Intent intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
             };
-            FindViewById<ImageView>(Resource.Id.imgG).Click += (a, b) =>
+            FindViewById<ImageView>(Resource.Id.imgG).Click += (sender, e) =>
             {
                 Android.Net.Uri uri = Android.Net.Uri.Parse("https://plus.google.com/+ExampleCare");
                 Intent intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
             };
-            FindViewById<ImageView>(Resource.Id.imgIN).Click += (a, b) =>
+            FindViewById<ImageView>(Resource.Id.imgIN).Click += (sender, e) =>
             {
                 Android.Net.Uri uri = Android.Net.Uri.Parse("https://www.linkedin.com/company/examplecare/");
                 Intent intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
             };
-            FindViewById<ImageView>(Resource.Id.imgTW).Click += (a, b) =>
+            FindViewById<ImageView>(Resource.Id.imgTW).Click += (sender, e) =>
             {
                 Android.Net.Uri uri = Android.Net.Uri.Parse("https://twitter.com/examplecare");
                 Intent intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
             };
-            FindViewById<ImageView>(Resource.Id.imgYT).Click += (a, b) =>
+            FindViewById<ImageView>(Resource.Id.imgYT).Click += (sender, e) =>
             {
                 Android.Net.Uri uri = Android.Net.Uri.Parse("https://www.youtube.com/c/ExampleCare");
                 Intent intent = new Intent(Intent.ActionView, uri);

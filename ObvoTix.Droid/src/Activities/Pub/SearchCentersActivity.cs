@@ -102,7 +102,7 @@ namespace ObvoTix.Droid.Activities.Pub
             {
                 Snackbar
                     .Make(FindViewById(Resource.Id.snackbar), "La aplicación necesita conocer la ubicación del dispositivo para poder mostrar los resultados ordenados por cercanía", Snackbar.LengthIndefinite)
-                    .SetAction("OK", obj => ActivityCompat.RequestPermissions(this, new string[] { Android.Manifest.Permission.AccessFineLocation, Android.Manifest.Permission.AccessCoarseLocation }, 0))
+                    .SetAction("OK", view => ActivityCompat.RequestPermissions(this, new string[] { Android.Manifest.Permission.AccessFineLocation, Android.Manifest.Permission.AccessCoarseLocation }, 0))
                     .Show();
             }
             else // there is not need for explication at the moment, we can assume the user is aware of the current situation and has chosen it

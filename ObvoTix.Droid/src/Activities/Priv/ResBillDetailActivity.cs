@@ -36,16 +36,16 @@ namespace ObvoTix.Droid.Activities.Priv
             StyleHelper.FormatWindow(Window);
             LinearLayout lines_list = FindViewById<LinearLayout>(Resource.Id.lines_list);
 
-            // c counts only rows actually added, so a row that fails to inflate does not break the
-            // stripe pattern.
-            int c = 0;
+            // addedRows counts only rows actually added, so a row that fails to inflate does not
+            // break the stripe pattern.
+            int addedRows = 0;
             foreach (var line in ViewModel.Invoice.Lines)
             {
                 View row = this.BindingInflate(Resource.Layout.item_bill_detail, null);
                 if (row != null)
                 {
                     // Same striping as the belongings list: even rows fondo2, odd rows white.
-                    if (c % 2 == 1)
+                    if (addedRows % 2 == 1)
                     {
                         row.SetBackgroundColor(Color.White);
                     }
@@ -62,7 +62,7 @@ namespace ObvoTix.Droid.Activities.Priv
                     row.FindViewById<TextView>(Resource.Id.txtIva).Text = line.IVAAmount.ToString("N2", CultureInfo.GetCultureInfo("es-ES"));
                     row.FindViewById<TextView>(Resource.Id.txtTotalInvoice).Text = line.TotalAmount.ToString("N2", CultureInfo.GetCultureInfo("es-ES"));
                     lines_list.AddView(row);
-                    c++;
+                    addedRows++;
                     
                 }
             }
@@ -75,10 +75,10 @@ namespace ObvoTix.Droid.Activities.Priv
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
             // send
-            var sender = new Intent(Intent.ActionSend);
-            sender.SetType("message/rfc822");
+            var emailIntent = new Intent(Intent.ActionSend);
+            emailIntent.SetType("message/rfc822");
 
-            if(PackageManager.QueryIntentActivities(sender, 0).Count > 0 && !string.IsNullOrEmpty(ViewModel.Invoice.CenterEmailATC)) 
+            if(PackageManager.QueryIntentActivities(emailIntent, 0).Count > 0 && !string.IsNullOrEmpty(ViewModel.Invoice.CenterEmailATC)) 
             {
                 MenuInflater.Inflate(Resource.Menu.menu_email, menu);
             }
@@ -91,17 +91,17 @@ namespace ObvoTix.Droid.Activities.Priv
             {
 
                 case Resource.Id.menuSender:
-                    var sender = new Intent(Intent.ActionSend);
-                    sender.PutExtra(Intent.ExtraEmail, new string[] { ViewModel.Invoice.CenterEmailATC });
+                    var emailIntent = new Intent(Intent.ActionSend);
+                    emailIntent.PutExtra(Intent.ExtraEmail, new string[] { ViewModel.Invoice.CenterEmailATC });
                     // The subject prefix comes from the MAIL_FRA_ASUNTO session variable, falling
                     // back to a fixed Spanish text when it is absent or empty.
-                    var v = AppSession.Variables.FirstOrDefault(va => va.Code == "MAIL_FRA_ASUNTO")?.ValueString;
-                    if (string.IsNullOrEmpty(v)) v = "Consulta sobre factura ";
+                    var subjectPrefix = AppSession.Variables.FirstOrDefault(variable => variable.Code == "MAIL_FRA_ASUNTO")?.ValueString;
+                    if (string.IsNullOrEmpty(subjectPrefix)) subjectPrefix = "Consulta sobre factura ";
                     // The invoice number is appended straight after the prefix, so the prefix
                     // needs its own trailing space, as the fallback has.
-                    sender.PutExtra(Intent.ExtraSubject, v + ViewModel.Invoice.InvoiceNumber);
-                    sender.SetType("message/rfc822");
-                    StartActivity(sender);
+                    emailIntent.PutExtra(Intent.ExtraSubject, subjectPrefix + ViewModel.Invoice.InvoiceNumber);
+                    emailIntent.SetType("message/rfc822");
+                    StartActivity(emailIntent);
                     break;
                  
             }

@@ -23,25 +23,25 @@ namespace ObvoTix.Droid.Activities.Priv
             StyleHelper.FormatWindow(Window);
 
             /* Calendario mejorado */
-            ImageView icato = FindViewById<ImageView>(Resource.Id.imgEvnIcon);
+            ImageView icon = FindViewById<ImageView>(Resource.Id.imgEvnIcon);
             // Same exact-match title mapping as the calendar list rows. Unknown titles fall back
             // to ic_reports.
             switch (ViewModel.CalendarEvent.Title)
             {
                 case "Fisio":
-                    icato.SetImageResource(Resource.Drawable.ic_physiotherapy);
+                    icon.SetImageResource(Resource.Drawable.ic_physiotherapy);
                     break;
                 case "Ocio":
-                    icato.SetImageResource(Resource.Drawable.ic_leisure);
+                    icon.SetImageResource(Resource.Drawable.ic_leisure);
                     break;
                 case "Ocupacional":
-                    icato.SetImageResource(Resource.Drawable.ic_occupational);
+                    icon.SetImageResource(Resource.Drawable.ic_occupational);
                     break;
                 case "Psico":
-                    icato.SetImageResource(Resource.Drawable.ic_psychotherapy);
+                    icon.SetImageResource(Resource.Drawable.ic_psychotherapy);
                     break;
                 default:
-                    icato.SetImageResource(Resource.Drawable.ic_reports);
+                    icon.SetImageResource(Resource.Drawable.ic_reports);
                     break;
             }
         }

@@ -22,19 +22,19 @@ namespace ObvoTix.Droid.Activities.Priv
             StyleHelper.FormatWindow(Window);
 
             /* Farmacia mejorado */
-            ImageView icato = FindViewById<ImageView>(Resource.Id.imgEvnIcon);
+            ImageView icon = FindViewById<ImageView>(Resource.Id.imgEvnIcon);
             // Only PILL and BOTTLE have their own icons. Every other MedType,
             // including any added later, shows the injection icon.
             switch (ViewModel.PlanFarma.MedType)
             {
                 case Core.DTO.PlanFarma.MedTypes.PILL:
-                    icato.SetImageResource(Resource.Drawable.ic_medication_pill);
+                    icon.SetImageResource(Resource.Drawable.ic_medication_pill);
                     break;
                 case Core.DTO.PlanFarma.MedTypes.BOTTLE:
-                    icato.SetImageResource(Resource.Drawable.ic_medication_drink);
+                    icon.SetImageResource(Resource.Drawable.ic_medication_drink);
                     break;
                 default: 
-                    icato.SetImageResource(Resource.Drawable.ic_medication_inj);
+                    icon.SetImageResource(Resource.Drawable.ic_medication_inj);
                     break;
             }
         }

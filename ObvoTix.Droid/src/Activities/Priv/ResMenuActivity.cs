@@ -137,9 +137,9 @@ namespace ObvoTix.Droid.Activities.Priv
         public void EjecutaOpcionMenu(object sender, System.EventArgs e)
         {
             /* Agenda, Medicación, Inventario, Informes, Facturas, Visitas */
-            string m = (string)((RelativeLayout)sender).Tag;
+            string menuOpt = (string)((RelativeLayout)sender).Tag;
 
-            switch (m)
+            switch (menuOpt)
             {
                 case "AGENDA":
                     ViewModel.ShowAgendaCommand.Execute();

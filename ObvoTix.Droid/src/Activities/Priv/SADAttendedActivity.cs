@@ -56,16 +56,16 @@ namespace ObvoTix.Droid.Activities.Priv
 			LinearLayout container = FindViewById<LinearLayout>(Resource.Id.containerSchedule);			
 			// Ordered by weekday, then by start time; the start time is ordered as it is held, so
 			// the order only follows the clock when all values share one format.
-			foreach (SADSchedule c in ViewModel.ActiveAttended.CronoTeoricos.OrderBy(c => c.DiaSemana).ThenBy(c=>c.HoraInicio).ToList())
+			foreach (SADSchedule schedule in ViewModel.ActiveAttended.CronoTeoricos.OrderBy(c => c.DiaSemana).ThenBy(c=>c.HoraInicio).ToList())
 				{
 					var view = this.BindingInflate(Resource.Layout.sad_schedule_item, null);
 					// A row whose layout fails to inflate is skipped, not shown empty.
 					if (view != null)
 					{
-						view.FindViewById<TextView>(Resource.Id.attSchedDay).Text = c.NombreDiaSemana;
-						view.FindViewById<TextView>(Resource.Id.attSchedTime).Text = c.HoraInicio;
-						view.FindViewById<TextView>(Resource.Id.attSchedDuration).Text = c.DuracionFmt;
-                        view.FindViewById<TextView>(Resource.Id.attSchedCarer).Text = c.NombreAuxiliar;
+						view.FindViewById<TextView>(Resource.Id.attSchedDay).Text = schedule.NombreDiaSemana;
+						view.FindViewById<TextView>(Resource.Id.attSchedTime).Text = schedule.HoraInicio;
+						view.FindViewById<TextView>(Resource.Id.attSchedDuration).Text = schedule.DuracionFmt;
+                        view.FindViewById<TextView>(Resource.Id.attSchedCarer).Text = schedule.NombreAuxiliar;
 
 						container.AddView(view);
 					}

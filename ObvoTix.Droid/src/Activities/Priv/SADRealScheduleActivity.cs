@@ -81,14 +81,14 @@ namespace ObvoTix.Droid.Activities.Priv
 			{
 				var view = base.GetBindableView(convertView, dataContext, parent, Resource.Layout.sad_realschedule_item);				
 
-				// Assumes each item is a SADRealSchedule; any other type leaves rs null and the
-				// next access throws.
-				var rs = dataContext as SADRealSchedule;
+				// Assumes each item is a SADRealSchedule; any other type leaves realSchedule null and
+				// the next access throws.
+				var realSchedule = dataContext as SADRealSchedule;
 
                 var pnlHeader = view.FindViewById<LinearLayout>(Resource.Id.pnlHeader);
 				var pnlEvent = view.FindViewById<LinearLayout>(Resource.Id.pnlItem);
 
-				if (rs.ListItemType == SADRealSchedule.ItemTypes.TYPE_HEADER)
+				if (realSchedule.ListItemType == SADRealSchedule.ItemTypes.TYPE_HEADER)
 				{
 					pnlHeader.Visibility = ViewStates.Visible;
 					pnlEvent.Visibility = ViewStates.Gone;					
@@ -103,9 +103,9 @@ namespace ObvoTix.Droid.Activities.Priv
 
 					// Only visits whose time has passed get a status dot, red when there was an
 					// incident and green when there was not.
-					if (rs.Fecha < DateTime.Now)
+					if (realSchedule.Fecha < DateTime.Now)
 					{
-                        if (rs.Incidencia)
+                        if (realSchedule.Incidencia)
                             imgIncidencia.SetImageResource(Resource.Drawable.circle_red);
                         else
                         {

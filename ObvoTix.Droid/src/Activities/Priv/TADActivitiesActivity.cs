@@ -73,14 +73,14 @@ namespace ObvoTix.Droid.Activities.Priv
 			{				
 				var view = base.GetBindableView(convertView, dataContext, parent, Resource.Layout.tad_activities_item);
 
-				// Assumes every item is a TADActivity; any other type leaves historyItem null and
+				// Assumes every item is a TADActivity; any other type leaves tadActivity null and
 				// the switch throws.
-				var historyItem = dataContext as TADActivity;
+				var tadActivity = dataContext as TADActivity;
 				var itemImage = view.FindViewById<ImageView>(Resource.Id.imgTypeRow);
 
 				// Activity types are matched by exact Spanish text. Types that do not match clear the
 				// image, so a recycled row keeps no stale icon.
-				switch (historyItem.ActivityType)
+				switch (tadActivity.ActivityType)
 				{
 					case "Cumpleaños":
 						itemImage.SetImageResource(Resource.Drawable.cumple);

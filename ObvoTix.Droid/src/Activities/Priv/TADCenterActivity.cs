@@ -69,8 +69,8 @@ namespace ObvoTix.Droid.Activities.Priv
 				var slidingTabStrip = (ViewGroup)tabLayout.GetChildAt(0);
 				for (var i = 0; i < tabLayout.TabCount; i++)
 				{
-					var layout = (LinearLayout.LayoutParams)slidingTabStrip.GetChildAt(i).LayoutParameters;					
-					layout.Weight = 1;
+					var layoutParams = (LinearLayout.LayoutParams)slidingTabStrip.GetChildAt(i).LayoutParameters;					
+					layoutParams.Weight = 1;
 				}
 			}
 

@@ -90,12 +90,12 @@ namespace ObvoTix.Droid.Activities.Priv
 
 				// Each item must be a KeyValuePair of string and int; the cast throws for any
 				// other type.
-				var historyItem = (KeyValuePair<string, int>)dataContext;
+				var deviceGroup = (KeyValuePair<string, int>)dataContext;
 				var itemImage = view.FindViewById<ImageView>(Resource.Id.imgTypeRow);
 
 				// The key is matched against exact Spanish device-type names. An unknown type clears
 				// the image, so a recycled row keeps no previous row's icon.
-				switch (historyItem.Key)
+				switch (deviceGroup.Key)
 				{
 					case "Pulsador":
 						itemImage.SetImageResource(Resource.Drawable.pulsador);

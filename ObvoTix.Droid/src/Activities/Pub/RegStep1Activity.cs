@@ -21,10 +21,10 @@ namespace ObvoTix.Droid.Activities.Pub
             SetContentView(Resource.Layout.ActivityReg1);
             StyleHelper.FormatWindow(Window);
 
-            var tx = FindViewById<TextView>(Resource.Id.newUser);
+            var newUser = FindViewById<TextView>(Resource.Id.newUser);
             // Assigns the paint flags back unchanged, so the text's look stays as the layout
             // defines it.
-            tx.PaintFlags = tx.PaintFlags;
+            newUser.PaintFlags = newUser.PaintFlags;
 
             // The close button goes home through navigation rather than finishing this activity.
             FindViewById<ImageButton>(Resource.Id.btnClose).Click += (sender, e) =>

@@ -59,9 +59,7 @@ namespace ObvoTix.Droid.Services.DialogsService
 			if (GlobalContext.CurrentFragment != null)
 			{
 				var DetailDialog = new CenEmpDetailFragment ();
-				// The parameter already has this type, so the cast always succeeds for a non-null
-				// view model.
-				DetailDialog.ViewModel = viewmodel as CenEmpDetailViewModel;
+				DetailDialog.ViewModel = viewmodel;
 				DetailDialog.Show (GlobalContext.CurrentFragment.FragmentManager, "EmployeeDetail");
 			}
 		}
@@ -71,7 +69,7 @@ namespace ObvoTix.Droid.Services.DialogsService
 			if (GlobalContext.CurrentFragment != null)
 			{
 				var DetailDialog = new ResDocsDetailFragment ();
-				DetailDialog.ViewModel = viewmodel as ResDocsDetailViewModel;
+				DetailDialog.ViewModel = viewmodel;
 				DetailDialog.Show (GlobalContext.CurrentFragment.FragmentManager, "PersonalPlanDetail");
 			}
 		}
@@ -199,7 +197,7 @@ namespace ObvoTix.Droid.Services.DialogsService
         public void ShowCreateDone (CreateDoneViewModel viewmodel)
 		{
 			var CreateDone = new CreateDoneDialog ();
-			CreateDone.ViewModel = viewmodel as CreateDoneViewModel;
+			CreateDone.ViewModel = viewmodel;
 
             var activity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as MvxAppCompatActivity;
             CreateDone.Show(activity.SupportFragmentManager, "CreateDone");
@@ -226,7 +224,7 @@ namespace ObvoTix.Droid.Services.DialogsService
 		public void ShowAnnouncementTemplate (AnnouncementTemplateViewModel viewmodel)
 		{
 			var AddRepDialog = new AnnouncementTemplateDialog ();
-			AddRepDialog.ViewModel = (AnnouncementTemplateViewModel)viewmodel;
+			AddRepDialog.ViewModel = viewmodel;
 
             var activity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as MvxAppCompatActivity;
             AddRepDialog.Show(activity.SupportFragmentManager, "AnnouncementTemplate");
@@ -235,7 +233,7 @@ namespace ObvoTix.Droid.Services.DialogsService
 		public void ShowAnnouncementHTML (AnnouncementHTMLViewModel viewmodel)
 		{
 			var AddRepDialog = new AnnouncementHTMLDialog ();
-			AddRepDialog.ViewModel = (AnnouncementHTMLViewModel)viewmodel;
+			AddRepDialog.ViewModel = viewmodel;
 
             var activity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as MvxAppCompatActivity;
             AddRepDialog.Show(activity.SupportFragmentManager, "AnnouncementHTML");

@@ -9,7 +9,7 @@ namespace ObvoTix.Droid.Helpers
 		public static void FormatWindow(Window window)
 		{
 			// Runs only above KitKat (API 19), that is on Android 5 and later.
-			if ((int)Android.OS.Build.VERSION.SdkInt > (int)Android.OS.BuildVersionCodes.Kitkat)
+			if (Android.OS.Build.VERSION.SdkInt > Android.OS.BuildVersionCodes.Kitkat)
 			{
 				// hack to fix cut-off toolbar issue on Android 5+
 				window.ClearFlags(WindowManagerFlags.TranslucentStatus);

@@ -27,7 +27,7 @@ namespace ObvoTix.Droid.Helpers
 		{
 			// API 24 and later use FromHtml with ModeLegacy; older versions fall back to the
 			// one-argument overload.
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+			if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N)
 			{
 				return Android.Text.Html.FromHtml (url, Android.Text.FromHtmlOptions.ModeLegacy);
 			}

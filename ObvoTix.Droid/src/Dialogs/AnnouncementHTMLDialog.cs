@@ -17,7 +17,7 @@ namespace ObvoTix.Droid.Dialogs
 		/// Holds only when the dialog was shown with an AnnouncementHTMLViewModel; any other type
 		/// makes the cast throw.
 		/// </summary>
-		public AnnouncementHTMLViewModel AnnouncementTemplateViewModel
+		public AnnouncementHTMLViewModel AnnouncementHTMLViewModel
 		{
 			get { return (AnnouncementHTMLViewModel)base.ViewModel; }
 		}
@@ -34,7 +34,7 @@ namespace ObvoTix.Droid.Dialogs
 			webView.Settings.JavaScriptEnabled = true;
 			// Announcement must be non-null here. Its text is loaded as HTML with an empty base
 			// URL.
-			webView.LoadDataWithBaseURL("", AnnouncementTemplateViewModel.Announcement.Text, "text/html", "UTF-8", "");
+			webView.LoadDataWithBaseURL("", AnnouncementHTMLViewModel.Announcement.Text, "text/html", "UTF-8", "");
 
 
 			var btnOk = view.FindViewById<ImageButton>(Resource.Id.but_close_dialog);

@@ -13,10 +13,9 @@ namespace ObvoTix.Droid.Dialogs
     public class UserMessageFragment : BaseDialog
     {
         /// <summary>
-        /// Despite its name, this exposes the UserMessageViewModel. Any other view model type makes
-        /// the cast throw.
+        /// Any view model type other than UserMessageViewModel makes the cast throw.
         /// </summary>
-        public UserMessageViewModel LegendViewModel
+        public UserMessageViewModel UserMessageViewModel
         {
             get { return (UserMessageViewModel)base.ViewModel; }
         }

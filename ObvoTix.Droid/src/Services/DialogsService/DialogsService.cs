@@ -223,20 +223,20 @@ namespace ObvoTix.Droid.Services.DialogsService
 
 		public void ShowAnnouncementTemplate (AnnouncementTemplateViewModel viewmodel)
 		{
-			var AddRepDialog = new AnnouncementTemplateDialog ();
-			AddRepDialog.ViewModel = viewmodel;
+			var AnnouncementDialog = new AnnouncementTemplateDialog ();
+			AnnouncementDialog.ViewModel = viewmodel;
 
             var activity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as MvxAppCompatActivity;
-            AddRepDialog.Show(activity.SupportFragmentManager, "AnnouncementTemplate");
+            AnnouncementDialog.Show(activity.SupportFragmentManager, "AnnouncementTemplate");
         }
 
 		public void ShowAnnouncementHTML (AnnouncementHTMLViewModel viewmodel)
 		{
-			var AddRepDialog = new AnnouncementHTMLDialog ();
-			AddRepDialog.ViewModel = viewmodel;
+			var AnnouncementDialog = new AnnouncementHTMLDialog ();
+			AnnouncementDialog.ViewModel = viewmodel;
 
             var activity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as MvxAppCompatActivity;
-            AddRepDialog.Show(activity.SupportFragmentManager, "AnnouncementHTML");
+            AnnouncementDialog.Show(activity.SupportFragmentManager, "AnnouncementHTML");
         }
 
 		public void ShowNewsDetail (SARNews sarNews)

@@ -69,10 +69,10 @@ namespace ObvoTix.Droid.Fragments
 
             var blog = dataContext as BlogEntry;
 
-            ImageView _imgItem = view.FindViewById<ImageView>(Resource.Id.imgItem);
+            ImageView imgItem = view.FindViewById<ImageView>(Resource.Id.imgItem);
             // When a recycled row's ImageView gets a new Glide load, Glide replaces the earlier
             // request on that view, so the row shows this entry's image.
-            Glide.With(_context).Load(blog.URLImage).Into(_imgItem);
+            Glide.With(_context).Load(blog.URLImage).Into(imgItem);
 
             return view;
         }

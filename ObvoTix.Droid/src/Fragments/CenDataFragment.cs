@@ -57,10 +57,10 @@ namespace ObvoTix.Droid.Fragments
                     // ResidentCenter is null.
                     if (ViewModel.ResidentCenter != null)
                     {
-                        var urlImage = mainContent.FindViewById<ImageView>(Resource.Id.imgCenter1);
+                        var imgCenter = mainContent.FindViewById<ImageView>(Resource.Id.imgCenter1);
                         // Glide is given the application context, so the load follows the
                         // application's lifecycle rather than this fragment's.
-                        Glide.With(this.Activity.ApplicationContext).Load(ViewModel.ResidentCenter.URLImage).Into(urlImage);
+                        Glide.With(this.Activity.ApplicationContext).Load(ViewModel.ResidentCenter.URLImage).Into(imgCenter);
                     }
 
                     var btnLocation = mainContent.FindViewById<ImageButton>(Resource.Id.btnOutLocation);

@@ -72,10 +72,10 @@ namespace ObvoTix.Droid.Fragments
 
             var emp = dataContext as Employee;
 
-            ImageView _imgItem = view.FindViewById<ImageView>(Resource.Id.imgItem);
+            ImageView imgItem = view.FindViewById<ImageView>(Resource.Id.imgItem);
             // Thumbnail holds encoded image bytes. They are decoded again each time the row is
             // bound.
-            _imgItem.SetImageBitmap(Android.Graphics.BitmapFactory.DecodeByteArray(emp.Thumbnail, 0, emp.Thumbnail.Length));
+            imgItem.SetImageBitmap(Android.Graphics.BitmapFactory.DecodeByteArray(emp.Thumbnail, 0, emp.Thumbnail.Length));
 
             var txtEducation = view.FindViewById<TextView>(Resource.Id.txtEducation);
             // Makes links in the education text respond to taps.

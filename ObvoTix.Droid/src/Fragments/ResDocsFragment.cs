@@ -67,24 +67,24 @@ namespace ObvoTix.Droid.Fragments
         {
             base.OnResume();
 
-            var b = ((Android.App.AlertDialog)this.Dialog).GetButton((int)DialogButtonType.Positive);
+            var positiveButton = ((Android.App.AlertDialog)this.Dialog).GetButton((int)DialogButtonType.Positive);
             // GetButton returns null for a button the dialog does not have. Each type is checked
             // on its own.
-            if (b != null)
+            if (positiveButton != null)
             {
-                StyleButton(b);
+                StyleButton(positiveButton);
             }
 
-            var bn = ((Android.App.AlertDialog)this.Dialog).GetButton((int)DialogButtonType.Neutral);
-            if (bn != null)
+            var neutralButton = ((Android.App.AlertDialog)this.Dialog).GetButton((int)DialogButtonType.Neutral);
+            if (neutralButton != null)
             {
-                StyleButton(bn);
+                StyleButton(neutralButton);
             }
 
-            var bne = ((Android.App.AlertDialog)this.Dialog).GetButton((int)DialogButtonType.Negative);
-            if (bne != null)
+            var negativeButton = ((Android.App.AlertDialog)this.Dialog).GetButton((int)DialogButtonType.Negative);
+            if (negativeButton != null)
             {
-                StyleButton(bne);
+                StyleButton(negativeButton);
             }
         }
 

@@ -69,27 +69,27 @@ namespace ObvoTix.Droid.Fragments
                         phonesLayout.RemoveAllViews();
                         foreach (CenterPhone centerPhone in ViewModel.ResidentCenter?.CenterPhones ?? new CenterPhone[0])
                         {
-                            View v = this.BindingInflate(Resource.Layout.TADPhoneItem, null);
-                            if (v != null)
+                            View phoneRow = this.BindingInflate(Resource.Layout.TADPhoneItem, null);
+                            if (phoneRow != null)
                             {
                                 // Rows alternate white and light blue: the first, third, fifth
                                 // phone are white, the second and fourth blue.
                                 if (i % 2 == 0)
                                 {
-                                    v.SetBackgroundColor(Color.White);
+                                    phoneRow.SetBackgroundColor(Color.White);
                                 }
                                 else
                                 {
-                                    v.SetBackgroundColor(new Color(ContextCompat.GetColor(Activity, Resource.Color.bgBlueLight)));
+                                    phoneRow.SetBackgroundColor(new Color(ContextCompat.GetColor(Activity, Resource.Color.bgBlueLight)));
                                 }
 
-                                v.FindViewById<TextView>(Resource.Id.phoneLabel).Text = centerPhone.Name;
-                                v.FindViewById<TextView>(Resource.Id.phoneValue).TextFormatted = TextHelper.GetFormattedURL(centerPhone.PhoneURL);
+                                phoneRow.FindViewById<TextView>(Resource.Id.phoneLabel).Text = centerPhone.Name;
+                                phoneRow.FindViewById<TextView>(Resource.Id.phoneValue).TextFormatted = TextHelper.GetFormattedURL(centerPhone.PhoneURL);
                                 // LinkMovementMethod makes the formatted phone link tappable
                                 // inside the TextView.
-                                v.FindViewById<TextView>(Resource.Id.phoneValue).MovementMethod = LinkMovementMethod.Instance;
+                                phoneRow.FindViewById<TextView>(Resource.Id.phoneValue).MovementMethod = LinkMovementMethod.Instance;
 
-                                phonesLayout.AddView(v);
+                                phonesLayout.AddView(phoneRow);
                                 i++;
                             }
                         }

@@ -36,12 +36,12 @@ namespace ObvoTix.Droid.Fragments
 
             base.OnCreateView(inflater, container, savedInstanceState);
             View view = this.BindingInflate(FragmentId, null);
-            var _listView = view.FindViewById<MvxListView>(Resource.Id.listView);
+            var listView = view.FindViewById<MvxListView>(Resource.Id.listView);
             // The empty-list text view is shown automatically while the adapter has no employees.
-            _listView.EmptyView = view.FindViewById<TextView>(Resource.Id.emptyList);
+            listView.EmptyView = view.FindViewById<TextView>(Resource.Id.emptyList);
             // The fragment's binding context is passed so each row binds against the same view
             // model context.
-            _listView.Adapter = new TADEmployeeItemAdapter(_listView, this.Activity, (IMvxAndroidBindingContext)this.BindingContext);        
+            listView.Adapter = new TADEmployeeItemAdapter(listView, this.Activity, (IMvxAndroidBindingContext)this.BindingContext);        
             return view;
 
         }

@@ -285,8 +285,7 @@ namespace ObvoTix.Droid.Services.DialogsService
 
                 });
 
-                Dialog dialog = builder.Create();
-                dialog.Show();
+                builder.Create().Show();
             });
         }
 
@@ -295,8 +294,7 @@ namespace ObvoTix.Droid.Services.DialogsService
 			// Sends a "PopBack" key with an empty value to Home; the Home side reads it.
 			Dictionary<string, string> dicBack = new Dictionary<string, string>();
 			dicBack.Add("PopBack", "");
-			var hsBack = new MvxBundle(dicBack);
-			_navigationService.Navigate<HomeViewModel>(hsBack);
+			_navigationService.Navigate<HomeViewModel>(new MvxBundle(dicBack));
 		}
 
 		public void NavigateToModel(Type nextmodel)
@@ -305,8 +303,7 @@ namespace ObvoTix.Droid.Services.DialogsService
 
 			// Uses the view dispatcher with a default request because the view model type is only
 			// known at run time.
-			var request = MvxViewModelRequest.GetDefaultRequest(nextmodel);
-			navigator.ShowViewModel(request);
+			navigator.ShowViewModel(MvxViewModelRequest.GetDefaultRequest(nextmodel));
 		}
 	}
 }

@@ -120,7 +120,7 @@ namespace ObvoTix.Droid.Activities
             IMvxNavigationService _navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
             // The "PopBack" key, with an empty value, is passed to the home view model in the
             // navigation bundle.
-            var dic = new Dictionary<string, string>() { { "PopBack", "" } };
+            var dic = new Dictionary<string, string>() { { Constants.NAV_POPBACK_HINT, "" } };
             var mvxbundle = new MvvmCross.ViewModels.MvxBundle(dic);
             _navigationService.Navigate<HomeViewModel>(mvxbundle);
         }

@@ -6,6 +6,7 @@ using Java.Lang;
 using MvvmCross.ViewModels;
 using MvvmCross.Platforms.Android;
 using MvvmCross.Droid.Support.V7.AppCompat;
+using ObvoTix.Core.Helpers;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -24,7 +25,7 @@ namespace ObvoTix.Droid.Utilities
             // Any "PopBack" key, whatever its value, reopens the view's activity with ClearTop.
             // Activities above an existing instance are closed instead of a new copy being
             // stacked.
-            if (request.PresentationValues != null && request.PresentationValues.ContainsKey("PopBack"))
+            if (request.PresentationValues != null && request.PresentationValues.ContainsKey(Constants.NAV_POPBACK_HINT))
             {
                 var intent = CreateIntentForRequest(request);
 

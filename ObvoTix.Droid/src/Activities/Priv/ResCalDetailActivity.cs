@@ -4,6 +4,7 @@ using Android.Graphics;
 using Android.OS;
 using Android.Widget;
 using ObvoTix.Core.ViewModels.Priv;
+using ObvoTix.Core.Helpers;
 using ObvoTix.Droid.Helpers;
 
 namespace ObvoTix.Droid.Activities.Priv
@@ -28,16 +29,16 @@ namespace ObvoTix.Droid.Activities.Priv
             // to ic_reports.
             switch (ViewModel.CalendarEvent.Title)
             {
-                case "Fisio":
+                case Constants.PLANTYPE_PHYSIO:
                     icon.SetImageResource(Resource.Drawable.ic_physiotherapy);
                     break;
-                case "Ocio":
+                case Constants.PLANTYPE_LEISURE:
                     icon.SetImageResource(Resource.Drawable.ic_leisure);
                     break;
-                case "Ocupacional":
+                case Constants.PLANTYPE_OCUP:
                     icon.SetImageResource(Resource.Drawable.ic_occupational);
                     break;
-                case "Psico":
+                case Constants.PLANTYPE_PSYCHO:
                     icon.SetImageResource(Resource.Drawable.ic_psychotherapy);
                     break;
                 default:

@@ -12,6 +12,7 @@ using ObvoTix.Core.Localization;
 using ObvoTix.Core.ViewModels.Priv;
 using ObvoTix.Droid.Helpers;
 using ObvoTix.Core.DTO;
+using ObvoTix.Core.Helpers;
 using Android.Support.V4.Content;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
@@ -106,21 +107,21 @@ namespace ObvoTix.Droid.Activities.Priv
                   // title-to-icon mapping, so keep the two in step.
                   switch (calendarEvent.Title)
                   {
-                    case "Fisio":
+                    case Constants.PLANTYPE_PHYSIO:
                       img_evn.SetImageResource(Resource.Drawable.ic_physiotherapy);
                       // GetColor resolves the colour resource to an ARGB int, which Color wraps
                       // for SetTextColor.
                       txt_evn.SetTextColor(new Android.Graphics.Color(ContextCompat.GetColor(Context, Resource.Color.evnf_fisioboTextColor)));
                       break;
-                    case "Ocio":
+                    case Constants.PLANTYPE_LEISURE:
                       img_evn.SetImageResource(Resource.Drawable.ic_leisure);
                       txt_evn.SetTextColor(new Android.Graphics.Color(ContextCompat.GetColor(Context, Resource.Color.evnf_ocioTextColor)));
                       break;
-                    case "Ocupacional":
+                    case Constants.PLANTYPE_OCUP:
                       img_evn.SetImageResource(Resource.Drawable.ic_occupational);
                       txt_evn.SetTextColor(new Android.Graphics.Color(ContextCompat.GetColor(Context, Resource.Color.evnf_ocupacioTextColor)));
                       break;
-                    case "Psico":
+                    case Constants.PLANTYPE_PSYCHO:
                       img_evn.SetImageResource(Resource.Drawable.ic_psychotherapy);
                       txt_evn.SetTextColor(new Android.Graphics.Color(ContextCompat.GetColor(Context, Resource.Color.evnf_psicoTextColor)));
                       break;

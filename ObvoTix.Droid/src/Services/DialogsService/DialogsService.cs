@@ -293,7 +293,7 @@ namespace ObvoTix.Droid.Services.DialogsService
 		{
 			// Sends a "PopBack" key with an empty value to Home; the Home side reads it.
 			Dictionary<string, string> dicBack = new Dictionary<string, string>();
-			dicBack.Add("PopBack", "");
+			dicBack.Add(Constants.NAV_POPBACK_HINT, "");
 			_navigationService.Navigate<HomeViewModel>(new MvxBundle(dicBack));
 		}
 

@@ -1,7 +1,7 @@
 using System;
 using Android.Content;
 using Android.Gms.Analytics;
-using Android.Gms.Analytics.HitBuilders;
+using static Android.Gms.Analytics.HitBuilders;
 using ObvoTix.Core.Globals;
 using ObvoTix.Core.Services.AnalyticsService;
 

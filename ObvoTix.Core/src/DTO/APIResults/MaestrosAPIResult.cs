@@ -40,7 +40,7 @@ namespace ObvoTix.Core.DTO.APIResults
         public MasterSF[] ASREmitterTypeSF { get; set; }
 
         [Newtonsoft.Json.JsonProperty("MaestroASRReceptor")]
-        public MasterSF[] ASReceiverSF { get; set; }
+        public MasterSF[] ASRReceiverSF { get; set; }
 
         [Newtonsoft.Json.JsonProperty("MaestroASRResponsableAccion")]
         public MasterSF[] ASRResponsibleSF { get; set; }

@@ -91,7 +91,7 @@ namespace ObvoTix.Core.DTO
         /// Indica si son días pares o impares.
         /// </summary>
         [JsonProperty("ParImpar")]
-        public int PairOdd { get; set; }
+        public int EvenOdd { get; set; }
 
         /// <summary>
         /// Frecuencia.

@@ -31,9 +31,9 @@ namespace ObvoTix.Core.ViewModels.Priv
 
             // ShowWelcome equal to 1 means the welcome has not been shown yet; it is set to 2 at
             // once, so that running ShowMenu again in this session skips this branch.
-            if (AppSession.LoggedUser.ShowWelcome == 1)
+            if (AppSession.LoggedUser.ShowWelcome == DTO.SFUserAccount.WELCOME_YES)
             {
-                AppSession.LoggedUser.ShowWelcome = 2;
+                AppSession.LoggedUser.ShowWelcome = DTO.SFUserAccount.WELCOME_DONE;
 
                 // Master data loads here only on the first-welcome path; other screens load it
                 // again in their constructors.

@@ -143,7 +143,7 @@ namespace ObvoTix.Core.ViewModels.Priv
             _dialogsService = dialogsService;
 
             //Start with current week
-            StartDate = WeekHelper.GetFirstDayOfWeek(DateTime.Now, 1);
+            StartDate = WeekHelper.GetFirstDayOfWeek(DateTime.Now, DayOfWeek.Monday);
         }
 
         public void Init()

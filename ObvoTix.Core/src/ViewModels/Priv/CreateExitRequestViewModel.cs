@@ -275,27 +275,27 @@ namespace ObvoTix.Core.ViewModels.Priv
 
         public void ValidateInput()
         {
-            string dataValid = string.Empty;
+            string error = string.Empty;
 
             if (string.IsNullOrWhiteSpace(Description))
             {
-                dataValid += "\n" + LocResources.ERR_REQUIRED_FIELDS;
+                error += "\n" + LocResources.ERR_REQUIRED_FIELDS;
             }
 
             // An equal start and end also fails, so the range must be strictly positive.
             if (DateStart >= DateEnd)
             {
-                dataValid += "\n" + LocResources.ERR_EXIT_DATES;
+                error += "\n" + LocResources.ERR_EXIT_DATES;
             }
 
-            if (dataValid.StartsWith("\n", StringComparison.CurrentCultureIgnoreCase))
+            if (error.StartsWith("\n", StringComparison.CurrentCultureIgnoreCase))
             {
-                dataValid = dataValid.Remove(0, 1);
+                error = error.Remove(0, 1);
             }
 
-            InputError = dataValid;
+            InputError = error;
 
-            IsDataValid = string.IsNullOrEmpty(dataValid);
+            IsDataValid = string.IsNullOrEmpty(error);
         }
     }
 }

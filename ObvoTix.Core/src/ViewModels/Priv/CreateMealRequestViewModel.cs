@@ -216,22 +216,22 @@ namespace ObvoTix.Core.ViewModels.Priv
 
         public void ValidateInput()
         {
-            string dataValid = string.Empty;
+            string error = string.Empty;
 
             // The description is optional; the meal type and an integer head count are required.
             if (string.IsNullOrEmpty(People) || !int.TryParse(People, out _) || SelectedMealType == null)
             {
-                dataValid += "\n" + LocResources.ERR_REQUIRED_FIELDS;
+                error += "\n" + LocResources.ERR_REQUIRED_FIELDS;
             }
 
-            if (dataValid.StartsWith("\n", StringComparison.CurrentCultureIgnoreCase))
+            if (error.StartsWith("\n", StringComparison.CurrentCultureIgnoreCase))
             {
-                dataValid = dataValid.Remove(0, 1);
+                error = error.Remove(0, 1);
             }
 
-            InputError = dataValid;
+            InputError = error;
 
-            IsDataValid = string.IsNullOrEmpty(dataValid);
+            IsDataValid = string.IsNullOrEmpty(error);
         }
     }
 }

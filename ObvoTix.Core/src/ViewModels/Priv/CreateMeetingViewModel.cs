@@ -144,21 +144,21 @@ namespace ObvoTix.Core.ViewModels.Priv
 
         public void ValidateInput()
         {
-            string dataValid = string.Empty;
+            string error = string.Empty;
 
             if (string.IsNullOrWhiteSpace(Description))
             {
-                dataValid += "\n" + LocResources.ERR_REQUIRED_FIELDS;
+                error += "\n" + LocResources.ERR_REQUIRED_FIELDS;
             }
 
-            if (dataValid.StartsWith("\n", StringComparison.CurrentCultureIgnoreCase))
+            if (error.StartsWith("\n", StringComparison.CurrentCultureIgnoreCase))
             {
-                dataValid = dataValid.Remove(0, 1);
+                error = error.Remove(0, 1);
             }
 
-            InputError = dataValid;
+            InputError = error;
 
-            IsDataValid = string.IsNullOrEmpty(dataValid);
+            IsDataValid = string.IsNullOrEmpty(error);
         }
     }
 }

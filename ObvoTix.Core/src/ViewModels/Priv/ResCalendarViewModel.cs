@@ -44,12 +44,12 @@ namespace ObvoTix.Core.ViewModels.Priv
                 // Groups keep the order in which dates first appear in the service result; they
                 // are not sorted here.
                 var groups = CalendarEvents.GroupBy(e => e.EventDate.Date);
-                var res = new MvvmCross.ViewModels.MvxObservableCollection<MvvmCross.ViewModels.MvxObservableCollection<CalendarEvent>>();
+                var groupedEvents = new MvvmCross.ViewModels.MvxObservableCollection<MvvmCross.ViewModels.MvxObservableCollection<CalendarEvent>>();
                 foreach (var g in groups)
                 {
-                    res.Add(new MvvmCross.ViewModels.MvxObservableCollection<CalendarEvent>(g.AsEnumerable()));
+                    groupedEvents.Add(new MvvmCross.ViewModels.MvxObservableCollection<CalendarEvent>(g.AsEnumerable()));
                 }
-                return res;
+                return groupedEvents;
             }
         }
 
@@ -62,21 +62,21 @@ namespace ObvoTix.Core.ViewModels.Priv
             get
             {
                 var groups = CalendarEvents.GroupBy(e => e.EventDate.Date);
-                List<CalendarEvent> res = new List<CalendarEvent>();
+                List<CalendarEvent> headedEvents = new List<CalendarEvent>();
                 foreach (var g in groups)
                 {
-                    res.Add(new CalendarEvent { EventDate = g.Key, ListItemType = CalendarEvent.ItemTypes.TYPE_HEADER });
+                    headedEvents.Add(new CalendarEvent { EventDate = g.Key, ListItemType = CalendarEvent.ItemTypes.TYPE_HEADER });
 
                     foreach (var e in g)
                     {
                         // This tags the shared event objects themselves, changing their
                         // ListItemType in CalendarEvents as well.
                         e.ListItemType = CalendarEvent.ItemTypes.TYPE_ITEM;
-                        res.Add(e);
+                        headedEvents.Add(e);
                     }
                 }
 
-                return res;
+                return headedEvents;
             }
         }
 

@@ -40,10 +40,10 @@ namespace ObvoTix.Core.ViewModels.Priv
                 // Ordering by date before grouping keeps the day groups in calendar order; GroupBy
                 // keeps the order in which each key first appears. Before the first load ends
                 // the list is empty.
-                var aux = CalendarEvents.OrderBy(e => e.Fecha.Date).GroupBy(e => e.Fecha.Date);
+                var groups = CalendarEvents.OrderBy(e => e.Fecha.Date).GroupBy(e => e.Fecha.Date);
 
                 MvxObservableCollection<MvxObservableCollection<SADRealSchedule>> grpEvents = new MvxObservableCollection<MvxObservableCollection<SADRealSchedule>>();
-                foreach (var g in aux)
+                foreach (var g in groups)
                 {
                     grpEvents.Add(new MvxObservableCollection<SADRealSchedule>(g.AsEnumerable<SADRealSchedule>()));
                 }
@@ -57,10 +57,10 @@ namespace ObvoTix.Core.ViewModels.Priv
                 // Builds one flat list for a single list view: a header row per day, followed by
                 // that day's visits. For two visits on Monday and one on Wednesday that gives five
                 // rows: header, visit, visit, header, visit.
-                var aux = CalendarEvents.OrderBy(e => e.Fecha.Date).GroupBy(e => e.Fecha.Date);
+                var groups = CalendarEvents.OrderBy(e => e.Fecha.Date).GroupBy(e => e.Fecha.Date);
 
                 List<SADRealSchedule> headedEvents = new List<SADRealSchedule>();
-                foreach (var g in aux)
+                foreach (var g in groups)
                 {
                     //Header item
                     headedEvents.Add(new SADRealSchedule { Fecha = g.Key, ListItemType = SADRealSchedule.ItemTypes.TYPE_HEADER });

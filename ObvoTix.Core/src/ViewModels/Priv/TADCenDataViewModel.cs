@@ -63,14 +63,14 @@ namespace ObvoTix.Core.ViewModels.Priv
             IsRefreshing = true;
             try
             {
-                Center c = await _centersService.RetrieveTADCenter(ActiveResident.CenterID);
+                Center center = await _centersService.RetrieveTADCenter(ActiveResident.CenterID);
                 // A phone with no City is kept for every resident; otherwise its City must match
                 // Poblacion ignoring case under the current culture. Example: City "Sevilla" and
                 // Poblacion "SEVILLA" is kept, "Cádiz" is dropped. Assumes CenterPhones is not
                 // null.
-                c.CenterPhones = c.CenterPhones.Where(p => p.City == null || (p.City != null && p.City.Equals(ActiveResident.Poblacion, StringComparison.CurrentCultureIgnoreCase))).ToArray();
+                center.CenterPhones = center.CenterPhones.Where(p => p.City == null || (p.City != null && p.City.Equals(ActiveResident.Poblacion, StringComparison.CurrentCultureIgnoreCase))).ToArray();
                 // Assigned only after filtering, so bindings never see the unfiltered phone list.
-                ResidentCenter = c;
+                ResidentCenter = center;
             }
             catch (SARInvalidSessionException)
             {

@@ -80,8 +80,7 @@ namespace ObvoTix.Core.ViewModels.Priv
         {
             AppSession.ActiveInvoice = invoice;
 
-            var viewModel = new ResBillDetailViewModel();
-            _dialogsService.ShowInvoiceDetail(viewModel);
+            _dialogsService.ShowInvoiceDetail(new ResBillDetailViewModel());
         }
 
         public IMvxCommand InvoiceDetailItemCommand

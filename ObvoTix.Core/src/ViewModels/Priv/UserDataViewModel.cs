@@ -282,14 +282,12 @@ namespace ObvoTix.Core.ViewModels.Priv
             // matches no entry or is null.
             Provinces.Insert(0, new ProvinceSF { Name = LocResources.LBL_SELECT });
             // Matched by display name, not ID, because the session stores only the province name.
-            ProvinceSF province = Provinces.AsQueryable().FirstOrDefault(p => p.Name == AppSession.LoggedUser.Province);
-            SelectedProvince = province ?? Provinces[0];
+            SelectedProvince = Provinces.AsQueryable().FirstOrDefault(p => p.Name == AppSession.LoggedUser.Province) ?? Provinces[0];
 
             //Countries
             Countries = new List<CountrySF>(AppSession.MasterCountriesSF);
             Countries.Insert(0, new CountrySF { Name = LocResources.LBL_SELECT });
-            CountrySF country = Countries.AsQueryable().FirstOrDefault(c => c.Name == AppSession.LoggedUser.Country);
-            SelectedCountry = country ?? Countries[0];
+            SelectedCountry = Countries.AsQueryable().FirstOrDefault(c => c.Name == AppSession.LoggedUser.Country) ?? Countries[0];
 
             InputError = string.Empty;
 

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using ObvoTix.Core.DTO;
 using ObvoTix.Core.DTO.APIResults;
 using ObvoTix.Core.Globals;
+using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Services.HttpService;
 
 namespace ObvoTix.Core.Services.BlogsService
@@ -22,7 +23,7 @@ namespace ObvoTix.Core.Services.BlogsService
         {
             // The second path segment is fixed at 5 for both blog endpoints. The URL has a slash
             // before the query string.
-            string requestUrl = string.Format("/Blogs/{0}/{1}/?SesionId={2}", centerID, 5, AppSession.SessionID);
+            string requestUrl = string.Format("/Blogs/{0}/{1}/?SesionId={2}", centerID, Constants.CENTERBLOGS_MAX, AppSession.SessionID);
 
             BlogsAPIResult result = await httpService.ExecuteHttpCall<BlogsAPIResult>(requestUrl, HttpMethod.Get);
 
@@ -35,7 +36,7 @@ namespace ObvoTix.Core.Services.BlogsService
         /// </summary>
         public async Task<List<BlogEntry>> RetrieveTADEntriesList(string centerID)
         {
-            string requestUrl = string.Format("/BlogsTAD/{0}/{1}/?SesionId={2}", centerID, 5, AppSession.SessionID);
+            string requestUrl = string.Format("/BlogsTAD/{0}/{1}/?SesionId={2}", centerID, Constants.CENTERBLOGS_MAX, AppSession.SessionID);
 
             BlogsAPIResult result = await httpService.ExecuteHttpCall<BlogsAPIResult>(requestUrl, HttpMethod.Get);
 

@@ -7,6 +7,7 @@ using ObvoTix.Core.DTO;
 using ObvoTix.Core.DTO.APIResults;
 using ObvoTix.Core.Exceptions;
 using ObvoTix.Core.Globals;
+using ObvoTix.Core.Helpers;
 using ObvoTix.Core.Services.HttpService;
 
 namespace ObvoTix.Core.Services.SARNewsService
@@ -26,7 +27,7 @@ namespace ObvoTix.Core.Services.SARNewsService
         /// </summary>
         public async Task<List<SARNews>> RetrieveNewsList()
         {
-            string url = String.Format("/UltimasNoticias/{0}", 10);
+            string url = String.Format("/UltimasNoticias/{0}", Constants.SARNEWS_MAX);
 
             UltimasNoticiasAPIResult result = await httpService.ExecuteHttpCall<UltimasNoticiasAPIResult>(url, HttpMethod.Get);
             // An empty list stands in for a missing result so callers need no null check.

@@ -75,9 +75,7 @@ namespace ObvoTix.Core.Services.CentersService
 
             CentrosCercanosAPIResult result = await httpService.ExecuteHttpCall<CentrosCercanosAPIResult>(requestUrl, HttpMethod.Get);
 
-            List<Center> centers = result != null && result.Centers != null ? new List<Center>(result.Centers) : new List<Center>();
-
-            return centers;
+            return result != null && result.Centers != null ? new List<Center>(result.Centers) : new List<Center>();
         }
 
         public async Task<Center> RetrieveTADCenter(string id)

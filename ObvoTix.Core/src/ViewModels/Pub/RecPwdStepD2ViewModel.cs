@@ -168,8 +168,7 @@ namespace ObvoTix.Core.ViewModels.Pub
 		/// </summary>
 		public void ValidateInput()
 		{
-			string InputError = String.Empty;
-			this.InputError = InputError;
+			InputError = String.Empty;
 
 			IsDataValid = !String.IsNullOrEmpty(_username) && !String.IsNullOrEmpty(_validationCode);
 		}

@@ -238,8 +238,7 @@ namespace ObvoTix.Core.ViewModels.Pub
         public void ValidateInput()
         {
             // Validate input
-            string error = string.Empty;
-            InputError = error;
+            InputError = string.Empty;
 
             IsDataValid = !string.IsNullOrEmpty(_username) &&
                           !string.IsNullOrEmpty(_validationCode);

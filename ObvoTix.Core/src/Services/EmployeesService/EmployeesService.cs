@@ -20,9 +20,9 @@ namespace ObvoTix.Core.Services.EmployeesService
             this.httpService = httpService;
         }
 
-        public async Task<List<Employee>> GetByCenter(string center)
+        public async Task<List<Employee>> GetByCenter(string centerID)
         {
-            string requestUrl = string.Format("/EmpleadosCentro/{0}?SesionId={1}", center, AppSession.SessionID);
+            string requestUrl = string.Format("/EmpleadosCentro/{0}?SesionId={1}", centerID, AppSession.SessionID);
 
             EmpleadosAPIResult result = await httpService.ExecuteHttpCall<EmpleadosAPIResult>(requestUrl, HttpMethod.Get);
 

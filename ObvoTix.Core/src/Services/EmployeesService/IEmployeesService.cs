@@ -13,7 +13,7 @@ namespace ObvoTix.Core.Services.EmployeesService
         /// <summary>
         /// Staff of a residence or of a TAD centre; both are keyed by a string centre id.
         /// </summary>
-        Task<List<Employee>> GetByCenter(string center);
+        Task<List<Employee>> GetByCenter(string centerID);
         Task<List<Employee>> GetByTADCenter(string centerID);
     }
 }

@@ -104,9 +104,9 @@ namespace ObvoTix.Core.ViewModels.Pub
 		/// Setting Username here runs ValidateInput, so IsDataValid already accounts for the passed
 		/// name.
 		/// </summary>
-		public override void Prepare(VMParamString username)
+		public override void Prepare(VMParamString parameters)
 		{
-			Username = username.StringParam;
+			Username = parameters.StringParam;
 		}
 
 		public override void Start()

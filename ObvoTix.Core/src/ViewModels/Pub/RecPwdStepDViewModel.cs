@@ -96,9 +96,9 @@ namespace ObvoTix.Core.ViewModels.Pub
 		/// <summary>
 		/// Setting Username runs ValidateInput, so the passed name counts toward IsDataValid.
 		/// </summary>
-		public override void Prepare(VMParamString username)
+		public override void Prepare(VMParamString parameters)
 		{
-			Username = username.StringParam;
+			Username = parameters.StringParam;
 		}
 
 		public override void Start()

@@ -117,9 +117,9 @@ namespace ObvoTix.Core.ViewModels.Pub
 			_dialogsService = dialogsService;
 		}
 
-		public override void Prepare(VMParamString username)
+		public override void Prepare(VMParamString parameters)
 		{
-			Username = username.StringParam;
+			Username = parameters.StringParam;
 		}
 
 		public override void Start()

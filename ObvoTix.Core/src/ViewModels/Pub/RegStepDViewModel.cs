@@ -187,10 +187,10 @@ namespace ObvoTix.Core.ViewModels.Pub
         /// <summary>
         /// StringParam is the username and StringParam2 the service code.
         /// </summary>
-        public override void Prepare(VMParamString username)
+        public override void Prepare(VMParamString parameters)
         {
-            Username = username.StringParam;
-            Service = username.StringParam2;
+            Username = parameters.StringParam;
+            Service = parameters.StringParam2;
         }
 
         public override void Start()
